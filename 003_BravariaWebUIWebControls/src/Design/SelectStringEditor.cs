@@ -1,0 +1,53 @@
+using System;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using System.Drawing.Design;
+
+namespace Bravaria.Web.UI.WebControls.Design
+{
+	/// <summary>
+	/// SelectStringEditor
+	/// </summary>
+	/// 
+	
+	public class SelectStringEditor : UITypeEditor
+	{
+		/// <summary>
+		/// Returns the incoming value unchanged when there is no context, no editor service, or the
+		/// dialog is not closed with OK. A non-string value fails the cast.
+		/// </summary>
+		public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider serviceProvider, object value)
+		{
+			if ((context != null) && (serviceProvider != null))
+			{
+				IWindowsFormsEditorService editorService = (IWindowsFormsEditorService)serviceProvider.GetService(typeof(IWindowsFormsEditorService));
+				if (editorService != null)
+				{
+					SelectStringEditorForm editorConrol = new SelectStringEditorForm();
+					editorConrol.Value = (String)value;
+					DialogResult dr = (DialogResult)editorService.ShowDialog(editorConrol);
+					if (dr == DialogResult.OK)
+					{
+						value = editorConrol.Value;
+					}
+				}
+			}
+
+			return value;
+		}
+		
+		/// <summary>
+		/// Modal only when there is a context, which matches EditValue doing nothing without one.
+		/// </summary>
+		public override UITypeEditorEditStyle GetEditStyle(System.ComponentModel.ITypeDescriptorContext context)
+		{
+			if (context != null)
+			{
+				return UITypeEditorEditStyle.Modal;
+			}
+
+			return base.GetEditStyle(context);
+		}
+
+	}
+}

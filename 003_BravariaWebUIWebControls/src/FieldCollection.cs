@@ -1,0 +1,399 @@
+using System;
+using System.ComponentModel.Design.Serialization;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Security.Permissions;
+
+namespace Bravaria.Web.UI.WebControls
+{
+    /// <summary>
+    ///	FieldCollection 集合类.
+    /// </summary>
+    public class FieldCollection:System.Collections.IList,IStateManager
+    {
+        /// <summary>
+        /// Backing list for the items. The typed indexer reads through an "as" cast, so an entry
+        /// that is not a FieldItem comes back as null.
+        /// </summary>
+        private System.Collections.ArrayList fields=new System.Collections.ArrayList();
+        public FieldCollection()
+        {
+        
+        }
+        /// <summary>
+        /// Setting through this indexer neither starts tracking on the new item nor flags the
+        /// collection dirty, so the replacement is not saved as a structural change.
+        /// </summary>
+        public Bravaria.Web.UI.WebControls.FieldItem this[int index]
+        {
+            set
+            {
+                this.fields[index]=value;
+            }
+            get
+            {
+                return this.fields[index] as FieldItem;
+            }
+        
+        }
+        /// <summary>
+        ///	添加一个fieldItem类
+        /// </summary>
+        public int Add(Bravaria.Web.UI.WebControls.FieldItem item)
+        {
+            // Null is refused before the list changes, so Count never grows on a failed add.
+            if(item==null)
+            {
+                throw new System.ArgumentNullException("item");
+            }
+            this.fields.Add(item);
+            // Once the collection is tracking, the new item must track too and mark all its
+            // current keys dirty. Otherwise values set before adding would count as initial state
+            // and be left out of saved view state.
+            if(isTracking)
+            {
+                ((IStateManager)item).TrackViewState();
+                item.SetDirty();
+            }
+
+            // Returns the index of the appended item: with 3 items already held, this returns 3.
+            return this.fields.Count-1;
+        }
+        /// <summary>
+        ///	清空集合
+        /// </summary>
+        public void Clear()
+        {
+            this.fields.Clear();
+            // Structural changes only count after tracking starts. Clears made during
+            // initialisation belong to the initial state.
+            if(isTracking)
+            {
+                dirtyObject=true;
+            }
+        }
+        public void Insert(int index,Bravaria.Web.UI.WebControls.FieldItem item)
+        {
+            if(item==null)
+            {
+                throw new System.ArgumentNullException("item");
+            }
+            this.fields.Insert(index,item);
+            // The item starts tracking, but the whole collection is flagged dirty because every
+            // later item shifts position.
+            if(isTracking)
+            {
+                ((IStateManager)item).TrackViewState();
+                this.dirtyObject=true;
+            }
+        }
+        /// <summary>
+        ///移除一个指定的字段
+        /// </summary>
+        public void RemoveAt(int index)
+        {
+            // An out-of-range index throws from ArrayList before the dirty flag is touched.
+            this.fields.RemoveAt(index);
+            if(isTracking)
+            {
+                this.dirtyObject=true;
+            }
+        }
+        public void Remove(Bravaria.Web.UI.WebControls.FieldItem item)
+        {
+            if(item==null)
+            {
+                throw new System.ArgumentNullException("移出对象不能为null");
+            }
+            // ArrayList ignores an item that is not in the list, yet the collection is still
+            // flagged dirty while tracking.
+            this.fields.Remove(item);
+            if(isTracking)
+            {
+                this.dirtyObject=true;
+            }
+        }
+        #region IList成员
+
+        public bool IsReadOnly
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+
+        /// <summary>
+        /// In the untyped setter, a value that is not a FieldItem is stored as null through the
+        /// "as" cast.
+        /// </summary>
+        object System.Collections.IList.this[int index]
+        {
+            get
+            {
+                return this.fields[index];
+            }
+            set
+            {
+                this.fields[index]=value as FieldItem;
+            }
+        }
+
+        public void Insert(int index, object value)
+        {
+            if(value==null)
+            {
+                throw new ArgumentNullException();
+            }
+            if(!(value is FieldItem))
+            {
+                throw new ArgumentException("插入的对象类型必须为FieleItem");
+            }
+            this.Insert(index,(FieldItem)value);
+        }
+
+        public void Remove(object value)
+        {
+            if(value==null)
+            {
+                throw new ArgumentNullException("移出对象不能为null");
+            }
+            if(!(value is FieldItem))
+            {
+                throw new ArgumentException("移出对象无效");
+            }
+            // This removes directly from the list, so unlike the typed Remove it never flags the
+            // collection dirty.
+            this.fields.Remove(value as FieldItem);
+                
+        }
+
+        public bool Contains(object value)
+        {
+            // Any argument that is not a FieldItem turns into null, so the result is true only if
+            // a null entry is held.
+            return this.fields.Contains(value as FieldItem);
+        }
+
+        public int IndexOf(object value)
+        {
+            if(value==null)
+            {
+                throw new ArgumentNullException("索引的对象不能null");
+            }
+            if(!(value is FieldItem))
+            {
+                throw new ArgumentException("索引对象无效");
+            }
+            return this.fields.IndexOf(value as FieldItem);
+        }
+
+        public int Add(object value)
+        {
+            if(value==null)
+            {
+                throw new System.ArgumentNullException("添加对象不能null");
+            }
+            if(!(value is FieldItem))
+            {
+                throw new ArgumentException("添加对象无效必须为FieldItem");    
+            }
+            // The untyped Add goes straight to the list, so the item is neither tracked nor marked
+            // dirty, even after TrackViewState.
+            return this.fields.Add(value as FieldItem);
+        }
+
+        public bool IsFixedSize
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        #endregion
+
+        #region ICollection 成员
+
+        public bool IsSynchronized
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public int Count
+        {
+            get
+            {
+                return this.fields.Count;
+            }
+        }
+
+        public void CopyTo(Array array, int index)
+        {
+            this.fields.CopyTo(array,index);
+        }
+
+        public object SyncRoot
+        {
+            get
+            {
+                // The collection itself serves as the lock object.
+                return this;
+            }
+        }
+
+        #endregion
+
+        #region IEnumerable 成员
+
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            return this.fields.GetEnumerator();
+        }
+
+        #endregion
+
+        #region IStateManager 成员
+        bool isTracking=false;
+        /// <summary>
+        /// Passes tracking on to every item held now. Items added later are handled in Add and
+        /// Insert.
+        /// </summary>
+        public void TrackViewState()
+        {
+            this.isTracking=true;
+            foreach(FieldItem field in fields)
+            {
+                ((System.Web.UI.IStateManager)field).TrackViewState();
+            }
+        }
+
+        public bool IsTrackingViewState
+        {
+            get
+            {
+                return this.isTracking;
+            }
+        }
+		bool dirtyObject=false;
+        /// <summary>
+        /// State is saved in one of two shapes: a Pair when dirtyObject is set, otherwise a
+        /// Triplet. LoadViewState tells them apart by type, and null means nothing is saved.
+        /// </summary>
+        public object SaveViewState()
+        {
+            if(this.dirtyObject)
+            {
+                System.Collections.ArrayList indexlist=new System.Collections.ArrayList(this.Count);
+                System.Collections.ArrayList trackedl=new System.Collections.ArrayList(this.Count);
+                for(int i=0;i<this.Count;i++)
+                {
+                FieldItem field=this.fields[i] as FieldItem;
+                // A dirty item saves all its keys, not only those changed since tracking began.
+                field.SetDirty();
+                trackedl.Add(((IStateManager)field).SaveViewState());
+                if(indexlist.Count>0)
+
+                {
+                    //有添加
+                    
+                    return new Pair(indexlist,trackedl);
+                }
+                else
+                {
+                          return null;
+                }
+              
+                }
+            }
+            else
+            {
+                //如果isdirtyobject==false的时候，用grap来处理
+                System.Collections.ArrayList indexesList=new System.Collections.ArrayList(this.Count);
+				System.Collections.ArrayList notChanged=new System.Collections.ArrayList(this.Count);
+                System.Collections.ArrayList allChanges=new System.Collections.ArrayList(this.Count);
+                for(int i=0;i<this.Count;i++)
+                {
+                    FieldItem field=this.fields[i] as FieldItem;
+                    object tracked=((IStateManager)field).SaveViewState();
+                    if(tracked!=null)
+                    {
+                        allChanges.Add(tracked);
+                    }
+                    indexesList.Add(i);
+                    if(indexesList.Count>0)
+                    {
+                        return new Triplet(indexesList,notChanged,allChanges);
+                    }
+                    else
+                    {
+                        return null;
+                    }
+                }
+            }
+            
+            return null;
+        }
+
+        /// <summary>
+        /// Restores into items already held in the collection. A null state leaves everything
+        /// unchanged.
+        /// </summary>
+        public void LoadViewState(object state)
+        {
+            if(state==null)
+            {
+                return;
+            }
+            if(state is System.Web.UI.Pair)
+            {
+                // A Pair means structural changes were saved, so the flag is kept for the next
+                // save.
+                this.dirtyObject=true;
+                System.Web.UI.Pair dirty=(Pair)state;
+                object indexes=dirty.First;
+                object changedFields=dirty.Second;
+                System.Collections.ArrayList indexesList=changedFields as System.Collections.ArrayList;
+                // Walks the current Count, so item i receives saved entry i. The collection must
+                // be rebuilt to the same size and order before loading.
+                for(int i=0;i<this.Count;i++)
+                {
+                    FieldItem Field=this.fields[i] as FieldItem;
+                    ((System.Web.UI.IStateManager)Field).LoadViewState(indexesList[i]);
+                }
+            }
+            else 
+            {
+                // Any state that is not a Pair is read as a Triplet: First holds indexes and Third
+                // holds per-item states.
+                Triplet grap=(Triplet)state;
+                System.Collections.ArrayList indexesList=grap.First as System.Collections.ArrayList;
+                object temp=grap.Second;
+                object changedFields=grap.Third;
+                System.Collections.ArrayList changedList=changedFields as System.Collections.ArrayList;
+                for(int i=0;i<indexesList.Count;i++)
+                {
+                    int index=(int)indexesList[i];
+                    if(index<indexesList.Count)
+                    {
+                        FieldItem updatedField=this.fields[i] as FieldItem;
+                        ((IStateManager)updatedField).LoadViewState(changedList[i]);
+                    }
+                    else
+                    {
+                        FieldItem newField=null;
+                        this.Add(newField);
+                        ((IStateManager)newField).LoadViewState(changedList[i]);
+                    }
+                }
+            }
+           
+        }
+
+        #endregion
+    }
+}
