@@ -30,7 +30,7 @@ namespace Bravaria.Web.UI.WebControls
 		}
 
 	  
-			[Editor(typeof(Bravaria.Web.UI.WebControls.Design.ReDesign), typeof(UITypeEditor)),
+			[Editor(typeof(Bravaria.Web.UI.WebControls.Design.SelectStringEditor), typeof(UITypeEditor)),
      DefaultValue(""), 
      Description("进行验证的正则表达式"),
      Bindable(true), 

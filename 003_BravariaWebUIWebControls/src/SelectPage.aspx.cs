@@ -13,7 +13,7 @@ namespace Bravaria.Web.UI.WebControls
 	/// <summary>
 	/// Summary description for Select.
 	/// </summary>
-	public class Select : ASP.SelectPage_aspx
+	public class Select : SelectWeb.SelectPage
 	{
 		public Select()
 		{

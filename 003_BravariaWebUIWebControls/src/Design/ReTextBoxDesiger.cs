@@ -1,0 +1,8 @@
+using System.Web.UI.Design;
+
+namespace Bravaria.Web.UI.WebControls.Design
+{
+	public class ReTextBoxDesiger : ControlDesigner
+	{
+	}
+}
