@@ -45,6 +45,7 @@ namespace FenroLor
 		private void InitializeComponent()
 		{    
 			this.Button2.Click += new System.EventHandler(this.Button2_Click);
+			this.Selectcontrol3.TextChanged += new System.EventHandler(this.Selectcontrol3_TextChanged);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
