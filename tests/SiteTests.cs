@@ -29,6 +29,8 @@ namespace Bravaria.Tests
 			Assert.Equal(new[] { "编号", "名称", "单价" }, rows[0]);
 			Assert.Equal(new[] { "1", "Chai", "18" }, rows[1]);
 			Assert.Equal("1,2,3,4,5", Site.Ids(page));
+			// Mono sends no charset: without this a browser posts the Chinese text back as entities.
+			Assert.Contains("charset=utf-8", page);
 		}
 
 		[Fact]

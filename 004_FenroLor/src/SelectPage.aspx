@@ -1,6 +1,7 @@
 <%@ Page language="c#" Inherits="Bravaria.Web.UI.WebControls.Select" %>
 <html>
 <head>
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
 <title></title>
 <script language="javascript">
 // The opener's SelectControl whose id matches conid (lower-cased by the page's code).

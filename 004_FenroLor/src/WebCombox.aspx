@@ -1,7 +1,9 @@
 <%@ Page language="c#" Inherits="FenroLor.WebCombox" %>
 <%@ Register TagPrefix="bra" Namespace="Bravaria.Web.UI.WebControls" Assembly="Bravaria" %>
 <html>
-<head><title>WebCombox</title></head>
+<head>
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+<title>WebCombox</title></head>
 <body>
 <form id="Form1" method="post" runat="server">
 	<asp:Label id="Label2" runat="server">产品：</asp:Label>
