@@ -129,8 +129,9 @@ namespace Bravaria.Tests
 		/// <summary>The first column of the data rows.</summary>
 		public static string Ids(string page)
 		{
+			var rows = Rows(page);
 			var ids = new List<string>();
-			foreach (string[] row in Rows(page).GetRange(1, Rows(page).Count - 1)) ids.Add(row[0]);
+			foreach (string[] row in rows.GetRange(1, rows.Count - 1)) ids.Add(row[0]);
 			return string.Join(",", ids);
 		}
 	}

@@ -152,9 +152,11 @@ static class Program
 		w.Write(new byte[] { 16, 0, 0, 0 });
 
 		if (packetSize >= 512)
+		{
 			EnvChange(w, 4, packetSize.ToString(), conn.PacketSize.ToString());
+			conn.PacketSize = packetSize;
+		}
 		w.Write(Done(0, 0, 0));
-		if (packetSize >= 512) conn.PacketSize = packetSize;
 		return ((MemoryStream)w.BaseStream).ToArray();
 	}
 
