@@ -93,14 +93,15 @@ namespace Bravaria.Tests
 			Match select = Regex.Match(page, "<select name=\"([^\"]*)\"[^>]*>.*?<option (selected=\"selected\" )?value=\"([^\"]*)\"", RegexOptions.Singleline);
 			if (select.Success) form[select.Groups[1].Value] = select.Groups[3].Value;
 			for (int i = 0; i < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
-			return Encoding.UTF8.GetString(Client().UploadValues(Url + LookupQuery, form));
+			string action = WebUtility.HtmlDecode(Regex.Match(page, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
+			return Encoding.UTF8.GetString(Client().UploadValues(Url + action, form));
 		}
 
 		/// <summary>Opens the lookup page as SelectControl does, then posts what loaddata fills in.</summary>
-		public string OpenLookup()
+		public string OpenLookup(string query = LookupQuery, string scriptConid = "selectcontrol1")
 		{
-			string page = Get(LookupQuery);
-			Assert.Contains("loaddata('selectcontrol1')", page);
+			string page = Get(query);
+			Assert.Contains("loaddata('" + scriptConid + "')", page);
 			return Post(page, "txtSql", "select productid,productname,unitprice from products",
 				"txtFE", "productid,productname,unitprice", "txtFC", "编号,名称,单价", "txtFT", "number,varchar,number",
 				"txtPage", "产品", "Button1", "");

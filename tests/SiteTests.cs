@@ -88,5 +88,31 @@ namespace Bravaria.Tests
 			var rows = Regex.Matches(page, "<tr[^>]*onclick=\"javascript:dbclick\\(this,&#39;selectcontrol1&#39;\\);\"");
 			Assert.Equal(5, rows.Count);
 		}
+
+		[Fact]
+		public void ConidIsWrittenIntoTheScriptsAsAJavaScriptString()
+		{
+			string page = site.OpenLookup(Site.LookupQuery.Replace("SelectControl1", "Tom's"), "tom\\u0027s");
+
+			Assert.Equal(5, Regex.Matches(page, @"onclick=""javascript:dbclick\(this,&#39;tom\\u0027s&#39;\);""").Count);
+			Assert.Contains("loaddata('')", site.Get(Site.LookupQuery.Replace("conid=SelectControl1&", "")));
+		}
+
+		[Fact]
+		public void ViewStateCarriesNoConnectionString()
+		{
+			string viewState = Regex.Match(site.OpenLookup(), "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
+
+			Assert.DoesNotContain("Password", System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(viewState)));
+		}
+
+		[Fact]
+		public void LoadingAgainRefillsTheFieldList()
+		{
+			string page = site.Post(site.OpenLookup(), "Button1", "");
+
+			Assert.Equal(new[] { "编号", "名称", "单价" }, Site.Rows(page)[0]);
+			Assert.Equal(3, Regex.Matches(page, "<option ").Count);
+		}
 	}
 }

@@ -49,11 +49,12 @@ namespace SelectWeb
 				
 				ConId=Request.QueryString["conid"];
 				string js2 = "<script language=javascript>loaddata('{0}'); </script>";
-				js2 =string.Format(js2,ConId.ToLower().Trim());
+				js2 =string.Format(js2,HttpUtility.JavaScriptStringEncode(ConId.ToLower().Trim()));
 				Page.RegisterStartupScript("aw5wa",js2);
 			}
 			else
 			{
+				ConnString=System.Configuration.ConfigurationSettings.AppSettings[Request.QueryString["connstr"].Trim()];
 				string js2 = "<script language=javascript> document.title='" +txtPage.Attributes["title"] +"'; </script>";
 				Page.RegisterStartupScript("aw5wa111",js2);
 
@@ -67,6 +68,7 @@ namespace SelectWeb
 			string[] strFie=strFe.Split(',');
 			string[] strFch=strFc.Split(',');
 			string[] strFty=strFt.Split(',');
+			drpField.Items.Clear();
 			
 			for(int i=0;i<strFie.Length;i++)
 			{
@@ -126,7 +128,7 @@ namespace SelectWeb
 		{
 			get
 			{
-				return (string)ViewState["ConId"];
+				return Convert.ToString(ViewState["ConId"]);
 			}
 
 			set
@@ -136,16 +138,18 @@ namespace SelectWeb
 
 		}
 
+		private string _ConnString;
+
 		public string ConnString
 		{
 			get
 			{
-				return (string)ViewState["ConnString"];
+				return this._ConnString;
 			}
 
 			set
 			{
-				ViewState["ConnString"]=value;
+				this._ConnString=value;
 			}
 
 		}
@@ -348,13 +352,13 @@ namespace SelectWeb
 			{
 				string rowcolor=System.Drawing.ColorTranslator.ToHtml(Color.Navy);
 				string fontcolor=System.Drawing.ColorTranslator.ToHtml(Color.White);
-				string fie=txtField.Value.Trim();
-				string js1="document.all['disLable'].value = this.cells[" +fie +"].innerText;";
+				string fie=HttpUtility.JavaScriptStringEncode(txtField.Value.Trim());
+				string js1="document.all['disLable'].value = this.cells['" +fie +"'].innerText;";
 				string js11="document.all['disLable'].value = '';";
 
 			e.Item.Attributes["onmouseOver"]=js1 +" this.setAttribute('bg',this.style.backgroundColor,0); this.setAttribute('fg',this.style.color,0); this.style.backgroundColor='" + rowcolor + "' ; this.style.color='"  + fontcolor + "'" ; 
 			e.Item.Attributes["onmouseOut"]=js11 +" this.style.backgroundColor=this.getAttribute('bg') ;  this.style.color=this.getAttribute('fg') ;" ;
-			e.Item.Attributes["onclick"]="javascript:dbclick(this,'" + ConId.ToLower() + "');" ;
+			e.Item.Attributes["onclick"]="javascript:dbclick(this,'" + HttpUtility.JavaScriptStringEncode(ConId.ToLower()) + "');" ;
 
 			}
 		}
@@ -449,7 +453,6 @@ namespace SelectWeb
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 
-			ConnString=System.Configuration.ConfigurationSettings.AppSettings[Request.QueryString["connstr"].Trim()];
 			Sort="";
 			btnCancel.Attributes["onclick"] =  " javascript:window.close();";
 			strSql=txtSql.Text.Trim();
