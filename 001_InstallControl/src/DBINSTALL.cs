@@ -55,6 +55,7 @@ namespace InstallControl
 		public DBINSTALL(string stDBNAME)
 		{
 			InitializeComponent();
+			strDBNAME=stDBNAME;
 		}
 		
 		/// <summary>
@@ -76,17 +77,19 @@ namespace InstallControl
 
 		public override void Install(System.Collections.IDictionary stateSaver)
 		{
+			// The window is closed on both paths; on failure the catch closes it before it reports
+			// and rethrows.
+			RegisterToolBox RT = new RegisterToolBox();
 			try
 			{
-				// The window is closed only on success; on failure the exception leaves it to the
-				// catch, which reports and rethrows.
-				RegisterToolBox RT = new RegisterToolBox();
+				base.Install(stateSaver);
 				RT.Show();
 				AddMyNewToolbar();
 				RT.Close();
 			}
 			catch
 			{
+				RT.Close();
 				System.Windows.Forms.MessageBox.Show("安装过程中请确保vs2003已关闭!");
 				// The original exception is replaced, so its message and stack are not passed to
 				// the installer.
@@ -100,30 +103,30 @@ namespace InstallControl
 				Type.GetTypeFromProgID("VisualStudio.DTE.7.1");
 			EnvDTE.DTE ToolboxItemInstance =
 				Activator.CreateInstance(ToolboxItemType) as EnvDTE.DTE;                       
-			EnvDTE.Window win = ToolboxItemInstance.Windows.Item(
-				"{B1E99781-AB81-11D0-B683-00AA00A3EE26}");
-			EnvDTE.ToolBox tb = (EnvDTE.ToolBox)win.Object;
-			EnvDTE.ToolBoxTabs tabs = tb.ToolBoxTabs;
-
-
-
-
-			// Any tab whose trimmed name matches strControlName is deleted, so a rerun starts from
-			// an empty tab instead of stacking duplicate items.
-			foreach (EnvDTE.ToolBoxTab tab in tabs)
-			{
-				if(tab.Name.Trim() == strControlName)  
-					tab.Delete();
-			}
-
-
-			// The new tab always gets the same name, so only one tab of this name exists after a
-			// successful run.
-			EnvDTE.ToolBoxTab tab2 = tabs.Add(strControlName);
-			ToolboxItemInstance.ExecuteCommand("View.PropertiesWindow", "");
-
 			try
 			{
+				EnvDTE.Window win = ToolboxItemInstance.Windows.Item(
+					"{B1E99781-AB81-11D0-B683-00AA00A3EE26}");
+				EnvDTE.ToolBox tb = (EnvDTE.ToolBox)win.Object;
+				EnvDTE.ToolBoxTabs tabs = tb.ToolBoxTabs;
+
+
+
+
+				// Any tab whose trimmed name matches strControlName is deleted, so a rerun starts from
+				// an empty tab instead of stacking duplicate items.
+				foreach (EnvDTE.ToolBoxTab tab in tabs)
+				{
+					if(tab.Name.Trim() == strControlName)  
+						tab.Delete();
+				}
+
+
+				// The new tab always gets the same name, so only one tab of this name exists after a
+				// successful run.
+				EnvDTE.ToolBoxTab tab2 = tabs.Add(strControlName);
+				ToolboxItemInstance.ExecuteCommand("View.PropertiesWindow", "");
+
 				//activte tool box
 				tab2.Activate();
 				//select list box
@@ -139,9 +142,9 @@ namespace InstallControl
 			catch (Exception)
 			{
 				ToolboxItemInstance.Quit();
-				return null;
+				throw;
 			}
-			// Both paths return null, so callers get no success signal from the return value.
+			// A failure is rethrown above, so returning at all means the item was added.
 			return null;
 		}
 
@@ -153,7 +156,7 @@ namespace InstallControl
 			try
 			{
 				File.Delete("C:\\Inetpub\\wwwroot\\aspnet_client\\SelectContro");
-				File.Delete(RunPath);
+				Directory.Delete(RunPath,true);
 			}
 			catch(Exception)
 			{
