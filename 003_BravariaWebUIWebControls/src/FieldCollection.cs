@@ -21,14 +21,19 @@ namespace Bravaria.Web.UI.WebControls
         
         }
         /// <summary>
-        /// Setting through this indexer neither starts tracking on the new item nor flags the
-        /// collection dirty, so the replacement is not saved as a structural change.
+        /// Setting through this indexer, once tracking has started, starts tracking on the new
+        /// item and flags the collection dirty, so the replacement is saved as a structural change.
         /// </summary>
         public Bravaria.Web.UI.WebControls.FieldItem this[int index]
         {
             set
             {
                 this.fields[index]=value;
+                if(isTracking)
+                {
+                    ((IStateManager)value).TrackViewState();
+                    this.dirtyObject=true;
+                }
             }
             get
             {
@@ -125,8 +130,8 @@ namespace Bravaria.Web.UI.WebControls
 
 
         /// <summary>
-        /// In the untyped setter, a value that is not a FieldItem is stored as null through the
-        /// "as" cast.
+        /// The untyped setter goes through the typed one; a value that is not a FieldItem fails
+        /// the cast.
         /// </summary>
         object System.Collections.IList.this[int index]
         {
@@ -136,7 +141,7 @@ namespace Bravaria.Web.UI.WebControls
             }
             set
             {
-                this.fields[index]=value as FieldItem;
+                this[index]=(FieldItem)value;
             }
         }
 
@@ -163,9 +168,8 @@ namespace Bravaria.Web.UI.WebControls
             {
                 throw new ArgumentException("移出对象无效");
             }
-            // This removes directly from the list, so unlike the typed Remove it never flags the
-            // collection dirty.
-            this.fields.Remove(value as FieldItem);
+            // This goes through the typed Remove, which flags the collection dirty while tracking.
+            this.Remove((FieldItem)value);
                 
         }
 
@@ -199,9 +203,9 @@ namespace Bravaria.Web.UI.WebControls
             {
                 throw new ArgumentException("添加对象无效必须为FieldItem");    
             }
-            // The untyped Add goes straight to the list, so the item is neither tracked nor marked
-            // dirty, even after TrackViewState.
-            return this.fields.Add(value as FieldItem);
+            // The untyped Add goes through the typed Add, so after TrackViewState the item is
+            // tracked and marked dirty.
+            return this.Add((FieldItem)value);
         }
 
         public bool IsFixedSize
@@ -293,9 +297,11 @@ namespace Bravaria.Web.UI.WebControls
                 for(int i=0;i<this.Count;i++)
                 {
                 FieldItem field=this.fields[i] as FieldItem;
+                indexlist.Add(i);
                 // A dirty item saves all its keys, not only those changed since tracking began.
                 field.SetDirty();
                 trackedl.Add(((IStateManager)field).SaveViewState());
+                }
                 if(indexlist.Count>0)
 
                 {
@@ -306,8 +312,6 @@ namespace Bravaria.Web.UI.WebControls
                 else
                 {
                           return null;
-                }
-              
                 }
             }
             else
@@ -323,16 +327,16 @@ namespace Bravaria.Web.UI.WebControls
                     if(tracked!=null)
                     {
                         allChanges.Add(tracked);
+                        indexesList.Add(i);
                     }
-                    indexesList.Add(i);
-                    if(indexesList.Count>0)
-                    {
-                        return new Triplet(indexesList,notChanged,allChanges);
-                    }
-                    else
-                    {
-                        return null;
-                    }
+                }
+                if(indexesList.Count>0)
+                {
+                    return new Triplet(indexesList,notChanged,allChanges);
+                }
+                else
+                {
+                    return null;
                 }
             }
             
@@ -340,8 +344,8 @@ namespace Bravaria.Web.UI.WebControls
         }
 
         /// <summary>
-        /// Restores into items already held in the collection. A null state leaves everything
-        /// unchanged.
+        /// Restores into the items held in the collection, adding items for saved entries past
+        /// them. A null state leaves everything unchanged.
         /// </summary>
         public void LoadViewState(object state)
         {
@@ -358,13 +362,18 @@ namespace Bravaria.Web.UI.WebControls
                 object indexes=dirty.First;
                 object changedFields=dirty.Second;
                 System.Collections.ArrayList indexesList=changedFields as System.Collections.ArrayList;
-                // Walks the current Count, so item i receives saved entry i. The collection must
-                // be rebuilt to the same size and order before loading.
-                for(int i=0;i<this.Count;i++)
+                // The saved entries stand for the whole collection: item i receives saved entry i,
+                // missing items are added and items past the saved count are dropped.
+                for(int i=0;i<indexesList.Count;i++)
                 {
+                    if(i==this.Count)
+                    {
+                        this.Add(new FieldItem());
+                    }
                     FieldItem Field=this.fields[i] as FieldItem;
                     ((System.Web.UI.IStateManager)Field).LoadViewState(indexesList[i]);
                 }
+                this.fields.RemoveRange(indexesList.Count,this.Count-indexesList.Count);
             }
             else 
             {
@@ -378,14 +387,14 @@ namespace Bravaria.Web.UI.WebControls
                 for(int i=0;i<indexesList.Count;i++)
                 {
                     int index=(int)indexesList[i];
-                    if(index<indexesList.Count)
+                    if(index<this.Count)
                     {
-                        FieldItem updatedField=this.fields[i] as FieldItem;
+                        FieldItem updatedField=this.fields[index] as FieldItem;
                         ((IStateManager)updatedField).LoadViewState(changedList[i]);
                     }
                     else
                     {
-                        FieldItem newField=null;
+                        FieldItem newField=new FieldItem();
                         this.Add(newField);
                         ((IStateManager)newField).LoadViewState(changedList[i]);
                     }

@@ -169,7 +169,7 @@ namespace Bravaria.Web.UI.WebControls
             // A null state skips loading entirely.
             if(state!=null)
             {
-                ((IStateManager)_ViewState).LoadViewState(state);
+                ((IStateManager)ViewState).LoadViewState(state);
             }
         }
 
@@ -237,12 +237,12 @@ namespace Bravaria.Web.UI.WebControls
 
         public string GetAttribute(string key)
         {
-            return _attributes[key];
+            return Attributes[key];
         }
 
         public void SetAttribute(string key,string value)
         {
-            this._attributes.Add(key,value);
+            this.Attributes.Add(key,value);
         }
         #endregion
         /// <summary>

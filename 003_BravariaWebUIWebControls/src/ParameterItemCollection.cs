@@ -25,7 +25,7 @@ namespace Bravaria.Web.UI.WebControls
             {
                 if(value==null)
                 {
-                    fields[index]=new ParameterItem();
+                    value=new ParameterItem();
                 }
                 try
                 {
@@ -33,7 +33,12 @@ namespace Bravaria.Web.UI.WebControls
                 }
                 catch
                 {
-                    fields[fields.Count]=new ParameterItem();
+                    fields.Add(new ParameterItem());
+                }
+                if(isTracking)
+                {
+                    ((IStateManager)value).TrackViewState();
+                    this.dirtyObject=true;
                 }
 
            }
@@ -137,8 +142,8 @@ namespace Bravaria.Web.UI.WebControls
             }
             set
             {
-                // A value that is not a ParameterItem is stored as null through the "as" cast.
-                this.fields[index]=value as ParameterItem;
+                // Goes through the typed setter; a value that is not a ParameterItem fails the cast.
+                this[index]=(ParameterItem)value;
             }
         }
 
@@ -165,8 +170,8 @@ namespace Bravaria.Web.UI.WebControls
             {
                 throw new ArgumentException("移出对象无效");
             }
-            // Removes directly from the list, so the dirty flag is not set here.
-            this.fields.Remove(value as ParameterItem);
+            // Goes through the typed Remove, which sets the dirty flag while tracking.
+            this.Remove((ParameterItem)value);
                 
         }
 
@@ -200,8 +205,8 @@ namespace Bravaria.Web.UI.WebControls
             {
                 throw new ArgumentException("添加对象无效必须为ParameterItem");    
             }
-            // Bypasses tracking: the item is neither tracked nor marked dirty.
-            return this.fields.Add(value as ParameterItem);
+            // Goes through the typed Add, so the item is tracked and marked dirty while tracking.
+            return this.Add((ParameterItem)value);
         }
 
         public bool IsFixedSize
@@ -292,9 +297,11 @@ namespace Bravaria.Web.UI.WebControls
                 for(int i=0;i<this.Count;i++)
                 {
                 ParameterItem field=this.fields[i] as ParameterItem;
+                indexlist.Add(i);
                 // A dirty item saves all its keys, not only the changed ones.
                 field.SetDirty();
                 trackedl.Add(((IStateManager)field).SaveViewState());
+                }
                 if(indexlist.Count>0)
 
                 {
@@ -305,8 +312,6 @@ namespace Bravaria.Web.UI.WebControls
                 else
                 {
                           return null;
-                }
-              
                 }
             }
             else
@@ -322,16 +327,16 @@ namespace Bravaria.Web.UI.WebControls
                     if(tracked!=null)
                     {
                         allChanges.Add(tracked);
+                        indexesList.Add(i);
                     }
-                    indexesList.Add(i);
-                    if(indexesList.Count>0)
-                    {
-                        return new Triplet(indexesList,notChanged,allChanges);
-                    }
-                    else
-                    {
-                        return null;
-                    }
+                }
+                if(indexesList.Count>0)
+                {
+                    return new Triplet(indexesList,notChanged,allChanges);
+                }
+                else
+                {
+                    return null;
                 }
             }
             
@@ -339,7 +344,8 @@ namespace Bravaria.Web.UI.WebControls
         }
 
         /// <summary>
-        /// Loads into the items already held. A null state changes nothing.
+        /// Loads into the items held, adding items for saved entries past them. A null state
+        /// changes nothing.
         /// </summary>
         public void LoadViewState(object state)
         {
@@ -355,13 +361,18 @@ namespace Bravaria.Web.UI.WebControls
                 object indexes=dirty.First;
                 object changedFields=dirty.Second;
                 System.Collections.ArrayList indexesList=changedFields as System.Collections.ArrayList;
-                // Item i takes saved entry i, so the collection must be rebuilt with the same
-                // count and order first.
-                for(int i=0;i<this.Count;i++)
+                // The saved entries stand for the whole collection: item i receives saved entry i,
+                // missing items are added and items past the saved count are dropped.
+                for(int i=0;i<indexesList.Count;i++)
                 {
+                    if(i==this.Count)
+                    {
+                        this.Add(new ParameterItem());
+                    }
                     ParameterItem Field=this.fields[i] as ParameterItem;
                     ((System.Web.UI.IStateManager)Field).LoadViewState(indexesList[i]);
                 }
+                this.fields.RemoveRange(indexesList.Count,this.Count-indexesList.Count);
             }
             else 
             {
@@ -375,14 +386,14 @@ namespace Bravaria.Web.UI.WebControls
                 for(int i=0;i<indexesList.Count;i++)
                 {
                     int index=(int)indexesList[i];
-                    if(index<indexesList.Count)
+                    if(index<this.Count)
                     {
-                        ParameterItem updatedField=this.fields[i] as ParameterItem;
+                        ParameterItem updatedField=this.fields[index] as ParameterItem;
                         ((IStateManager)updatedField).LoadViewState(changedList[i]);
                     }
                     else
                     {
-                        ParameterItem newField=null;
+                        ParameterItem newField=new ParameterItem();
                         this.Add(newField);
                         ((IStateManager)newField).LoadViewState(changedList[i]);
                     }
