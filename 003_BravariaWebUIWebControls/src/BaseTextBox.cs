@@ -147,7 +147,7 @@ namespace Bravaria.Web.UI.WebControls
                 // Only the range of the value is checked here.
                 if ((value < ValidatorDisplay.None) || (value > ValidatorDisplay.Dynamic))
                     throw new ArgumentException();
-                ViewState["Display"] = ValidatorDisplay.Static;
+                ViewState["Display"] = value;
             }
         }
 #endregion

@@ -192,6 +192,7 @@ namespace Bravaria.Web.UI.WebControls
 			}
 			catch
 			{
+				throw;
 			}
 			
 		}
@@ -245,7 +246,7 @@ namespace Bravaria.Web.UI.WebControls
     	    }
 			set {
 				EnsureChildControls();
-				if ((base.Height.Value >= 15)&&(base.Height.Value <=21))
+				if ((value.Value >= 15)&&(value.Value <=21))
 				{
 					 base.Height=value;
 
@@ -560,10 +561,11 @@ namespace Bravaria.Web.UI.WebControls
 
             base.LoadViewState(baseState);
 
-            if (myState != null && myState[1] != null && myState[2] != null) {
+            if (myState != null && myState[1] != null) {
                 ((IStateManager)item).LoadViewState(myState[1]);
-                ((IStateManager)_parameters).LoadViewState(myState[3]);
-
+            }
+            if (myState != null && myState[2] != null) {
+                ((IStateManager)_parameters).LoadViewState(myState[2]);
             }
         }
         protected override object SaveViewState() {
@@ -611,7 +613,7 @@ namespace Bravaria.Web.UI.WebControls
 		public string readCon()
 		{
             
-			string  config=Page.Request.ApplicationPath+"/Web.config";
+			string  config=System.IO.Path.Combine(Page.Request.PhysicalApplicationPath,"Web.config");
 			XmlDocument doc=new XmlDocument();  
 			doc.XmlResolver=null;
 			doc.Load(config);
@@ -624,10 +626,10 @@ namespace Bravaria.Web.UI.WebControls
                     if(strNodes.Count>0)
                         foreach(XmlElement xx in strNodes)
                         {
-                            if(strNodes.Count==1)
+                            if(strReturn=="")
                                 strReturn=xx.Attributes["key"].InnerXml;
                             else
-                                strReturn=xx.Attributes["key"].InnerXml+",";
+                                strReturn+=","+xx.Attributes["key"].InnerXml;
                         }
 
                 }

@@ -278,10 +278,10 @@ namespace Bravaria.Web.UI.WebControls
             ComboxInput.RenderControl(output);
             output.RenderEndTag();
             output.AddAttribute(HtmlTextWriterAttribute.Align,"right");
-            output.AddAttribute(HtmlTextWriterAttribute.Width,"middle");
+            output.AddAttribute(HtmlTextWriterAttribute.Valign,"middle");
             output.RenderBeginTag(HtmlTextWriterTag.Td);
             string strClientClick="javascript:popTable(document.all('{0}'),document.all('{1}'),'{2}');";
-            strClientClick = String.Format(strClientClick,this.UniqueID,ComboxInput.ClientID,index.ToString());
+            strClientClick = String.Format(strClientClick,this.ClientID,ComboxInput.ClientID,index.ToString());
             objArrow.Attributes["onclick"]=strClientClick;
             objArrow.RenderControl(output);
             output.RenderEndTag();
@@ -362,6 +362,7 @@ namespace Bravaria.Web.UI.WebControls
             }
             catch
             {
+                throw;
             }
         }
         protected void OnTextChanged(EventArgs e)
@@ -497,9 +498,9 @@ namespace Bravaria.Web.UI.WebControls
             set
             {
                 this.EnsureChildControls();
-                if(base.Height.Value>=15)
+                if(value.Value>=15)
                 {
-                    if(base.Height.Value<=21)
+                    if(value.Value<=21)
                     {
                         base.Height = value;
                         return;
@@ -575,7 +576,7 @@ namespace Bravaria.Web.UI.WebControls
         {
             get
             {
-                if(HiddenValue!="")
+                if(HiddenValue!=null && HiddenValue!="")
                 {
                     var text = HiddenValue;
                     string[] strs = text.Split(',');
