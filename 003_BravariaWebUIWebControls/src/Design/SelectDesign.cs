@@ -94,7 +94,7 @@ namespace Bravaria.Web.UI.WebControls.Design
 			double _height = temp1.Height.Value+5;
 			string strHtml = "<div style=' COLOR: {0}; BACKGROUND-COLOR: {1};" +
 				"BORDER-RIGHT: 2px inset; BORDER-TOP: 2px inset; BORDER-LEFT: 2px inset;" + 
-				" WIDTH: {2}; BORDER-BOTTOM: 2px inset; HEIGHT: {3}px;' >";
+				" WIDTH: {2}px; BORDER-BOTTOM: 2px inset; HEIGHT: {3}px;' >";
 			strHtml = String.Format(strHtml,TheForeColor,backcolor, _Width,_height);
 			sb.Append(strHtml);
 			sb.Append("<table width=100% height=100% border=0 cellpadding=0 " +

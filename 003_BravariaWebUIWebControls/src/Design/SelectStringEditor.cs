@@ -30,6 +30,7 @@ namespace Bravaria.Web.UI.WebControls.Design
 					{
 						value = editorConrol.Value;
 					}
+					editorConrol.Dispose();
 				}
 			}
 

@@ -77,6 +77,7 @@ namespace Bravaria.Web.UI.WebControls.Design
 					{
 						retVal = true;  
 					}
+					dlg.Dispose();
 				}
 
 				finally 

@@ -109,8 +109,8 @@ namespace Bravaria.Web.UI.WebControls.Design
         }
         /// <summary>
         /// Loads the three styles of the given control into the three tabs. Each tab is filled in
-        /// its own try block, so an error in one tab leaves that tab partly filled and does not
-        /// stop the others.
+        /// its own try block, so an error in one tab is shown, leaves that tab partly filled and
+        /// does not stop the others.
         /// </summary>
         public WebComboxComponentForm(WebCombox Component)
         {
@@ -128,10 +128,9 @@ namespace Bravaria.Web.UI.WebControls.Design
             alternatingItemStyle = component.AlternatingItemStyle;
             try
             {
-                // Only the numeric part of the Unit is shown, so the unit is dropped. A width of
-                // "50%" is shown as "50", and saving it later parses back as the default unit.
-                txtWidth.Text = popboxStyle.Width.Value.ToString();
-                txtHeight.Text = popboxStyle.Height.Value.ToString();
+                // The Unit is shown with its unit, so a width of "50%" is saved back as "50%".
+                txtWidth.Text = popboxStyle.Width.ToString();
+                txtHeight.Text = popboxStyle.Height.ToString();
                 // ForeColor is filled in before the text box's own ForeColor is set. Setting Text
                 // raises TextChanged, which sets the box's ForeColor from the text; the next line
                 // then sets it again from the style.
@@ -142,19 +141,20 @@ namespace Bravaria.Web.UI.WebControls.Design
                 txtCellPadding.Text = popboxStyle.CellPadding.ToString();
                 txtCellSpacing.Text = popboxStyle.CellSpacing.ToString();
                 cmbGridLines.Text = popboxStyle.GridLines.ToString();
-                // The border unit combo box is not filled from the style, so it starts empty
-                // whatever the current unit is.
+                // The border unit combo box shows the unit of the current width.
                 txtBorderWidth.Text = popboxStyle.BorderWidth.Value.ToString();
+                cmbBorderUnit.Text = new System.Web.UI.WebControls.Unit(1, popboxStyle.BorderWidth.Type).ToString().Substring(1);
                 txtBorderColor.Text = getHtmlColor(popboxStyle.BorderColor.Name);
                 cmbAlign.Text = popboxStyle.HorizontalAlign.ToString();
-                // The style's font size text must parse as a plain number. If it carries a unit
-                // suffix, parsing throws here, and the sample box keeps the font it was given in
-                // InitializeComponent.
-                System.Drawing.Font font = new System.Drawing.Font(popboxStyle.Font.Name, float.Parse(popboxStyle.Font.Size.ToString()));
+                // The style's font size is read as a number of its own unit. An unset or named
+                // size keeps the size the sample box was given in InitializeComponent.
+                System.Drawing.Font font = new System.Drawing.Font(popboxStyle.Font.Name, popboxStyle.Font.Size.Unit.IsEmpty ? txtFontSample.Font.Size : (float)popboxStyle.Font.Size.Unit.Value);
                 txtFontSample.Font = font;
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
             // The item tab has no size, cell or grid-line fields, so only the colour, border,
             // alignment and font fields are filled.
             try
@@ -164,13 +164,16 @@ namespace Bravaria.Web.UI.WebControls.Design
                 txtBackColorItem.BackColor = itemStyle.BackColor;
                 txtBackColorItem.Text = getHtmlColor(itemStyle.BackColor.Name);
                 txtBorderWidthItem.Text = itemStyle.BorderWidth.Value.ToString();
+                cmbBorderUnitItem.Text = new System.Web.UI.WebControls.Unit(1, itemStyle.BorderWidth.Type).ToString().Substring(1);
                 txtBorderColorItem.Text = getHtmlColor(itemStyle.BorderColor.Name);
                 cmbAlignItem.Text = itemStyle.HorizontalAlign.ToString();
-                System.Drawing.Font font = new System.Drawing.Font(itemStyle.Font.Name, float.Parse(itemStyle.Font.Size.ToString()));
+                System.Drawing.Font font = new System.Drawing.Font(itemStyle.Font.Name, itemStyle.Font.Size.Unit.IsEmpty ? txtFontSampleItem.Font.Size : (float)itemStyle.Font.Size.Unit.Value);
                 txtFontSampleItem.Font = font;
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
 
             try
             {
@@ -179,13 +182,16 @@ namespace Bravaria.Web.UI.WebControls.Design
                 txtBackColorAlt.BackColor = alternatingItemStyle.BackColor;
                 txtBackColorAlt.Text = getHtmlColor(alternatingItemStyle.BackColor.Name);
                 txtBorderWidthAlt.Text = alternatingItemStyle.BorderWidth.Value.ToString();
+                cmbBorderUnitAlt.Text = new System.Web.UI.WebControls.Unit(1, alternatingItemStyle.BorderWidth.Type).ToString().Substring(1);
                 txtBorderColorAlt.Text = getHtmlColor(alternatingItemStyle.BorderColor.Name);
                 cmbAlignAlt.Text = alternatingItemStyle.HorizontalAlign.ToString();
-                System.Drawing.Font font = new System.Drawing.Font(alternatingItemStyle.Font.Name, float.Parse(alternatingItemStyle.Font.Size.ToString()));
+                System.Drawing.Font font = new System.Drawing.Font(alternatingItemStyle.Font.Name, alternatingItemStyle.Font.Size.Unit.IsEmpty ? txtFontSampleAlt.Font.Size : (float)alternatingItemStyle.Font.Size.Unit.Value);
                 txtFontSampleAlt.Font = font;
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
         }
 
         /// <summary>
@@ -1266,9 +1272,8 @@ namespace Bravaria.Web.UI.WebControls.Design
             // with a given name, that whole section is skipped without an error.
             System.ComponentModel.PropertyDescriptorCollection properties = System.ComponentModel.TypeDescriptor.GetProperties(this.component);
             System.ComponentModel.PropertyDescriptor property;
-            // Each style section has its own try block, so a parse error in the popup tab does not
-            // stop the normal-item or alternating-item styles from being saved. Errors are
-            // swallowed, and the dialog still closes with OK.
+            // Each style section has its own try block. A parse error is shown and the dialog stays
+            // open, so the value can be corrected; the sections before it are already saved.
             try
             {
                 property = properties["PopboxStyle"];
@@ -1348,9 +1353,8 @@ namespace Bravaria.Web.UI.WebControls.Design
                     // This value is not trimmed, unlike the other colour fields, so leading or
                     // trailing spaces reach FromHtml as typed.
                     this.popboxStyle.BorderColor = System.Drawing.ColorTranslator.FromHtml(this.txtBorderColor.Text);
-                    // The unit combo box is never read here. Only the text decides the unit, and a
-                    // bare number falls back to Unit's default.
-                    this.popboxStyle.BorderWidth = System.Web.UI.WebControls.Unit.Parse(this.txtBorderWidth.Text.Trim());
+                    // The number comes from the text box and its unit from the unit combo box.
+                    this.popboxStyle.BorderWidth = System.Web.UI.WebControls.Unit.Parse(this.txtBorderWidth.Text.Trim() + this.cmbBorderUnit.Text.Trim());
                     // Padding and spacing must be whole numbers. Text such as "2.5" throws and
                     // skips the SetValue below.
                     this.popboxStyle.CellPadding = System.Int32.Parse(this.txtCellPadding.Text.Trim());
@@ -1362,8 +1366,11 @@ namespace Bravaria.Web.UI.WebControls.Design
                     property.SetValue(this.component, this.popboxStyle);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+                this.DialogResult = System.Windows.Forms.DialogResult.None;
+                return;
             }
             try
             {
@@ -1405,12 +1412,15 @@ namespace Bravaria.Web.UI.WebControls.Design
                     this.itemStyle.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.txtForeColorItem.Text.Trim());
                     this.itemStyle.BackColor = System.Drawing.ColorTranslator.FromHtml(this.txtBackColorItem.Text.Trim());
                     this.itemStyle.BorderColor = System.Drawing.ColorTranslator.FromHtml(this.txtBorderColorItem.Text);
-                    this.itemStyle.BorderWidth = System.Web.UI.WebControls.Unit.Parse(this.txtBorderWidthItem.Text.Trim());
+                    this.itemStyle.BorderWidth = System.Web.UI.WebControls.Unit.Parse(this.txtBorderWidthItem.Text.Trim() + this.cmbBorderUnitItem.Text.Trim());
                     property.SetValue(this.component, this.itemStyle);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+                this.DialogResult = System.Windows.Forms.DialogResult.None;
+                return;
             }
             try
             {
@@ -1452,15 +1462,17 @@ namespace Bravaria.Web.UI.WebControls.Design
                     this.alternatingItemStyle.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.txtForeColorAlt.Text.Trim());
                     this.alternatingItemStyle.BackColor = System.Drawing.ColorTranslator.FromHtml(this.txtBackColorAlt.Text.Trim());
                     this.alternatingItemStyle.BorderColor = System.Drawing.ColorTranslator.FromHtml(this.txtBorderColorAlt.Text);
-                    this.alternatingItemStyle.BorderWidth = System.Web.UI.WebControls.Unit.Parse(this.txtBorderWidthAlt.Text.Trim());
+                    this.alternatingItemStyle.BorderWidth = System.Web.UI.WebControls.Unit.Parse(this.txtBorderWidthAlt.Text.Trim() + this.cmbBorderUnitAlt.Text.Trim());
                     property.SetValue(this.component, this.alternatingItemStyle);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+                this.DialogResult = System.Windows.Forms.DialogResult.None;
+                return;
             }
-            // This is set even when every section failed, so the caller cannot tell from
-            // DialogResult whether anything was saved.
+            // Reached only when every section was saved.
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
         }
@@ -1472,21 +1484,20 @@ namespace Bravaria.Web.UI.WebControls.Design
         { }
 
         /// <summary>
-        /// Runs when focus leaves the height box. Text must parse as a float; "12px" is rejected
-        /// here even though Unit.Parse on OK would accept it.
+        /// Runs when focus leaves the height box. Text must parse as a Unit, as on OK, so "12px"
+        /// and "50%" are accepted.
         /// </summary>
         private void txtHeight_Leave(object sender, System.EventArgs e)
         {
             try
             {
-                float.Parse(this.txtHeight.Text.Trim());
+                System.Web.UI.WebControls.Unit.Parse(this.txtHeight.Text.Trim());
             }
             catch
             {
-                // Focus is moved back before throwing, so the user returns to the bad field. The
-                // message then surfaces as an unhandled exception from the event handler.
+                // Focus is moved back before the message, so the user returns to the bad field.
                 this.txtHeight.Focus();
-                throw new System.Exception("高度必须为数字类型!");
+                System.Windows.Forms.MessageBox.Show("高度必须为数字类型!");
             }
         }
 
@@ -1495,15 +1506,15 @@ namespace Bravaria.Web.UI.WebControls.Design
         /// </summary>
         private void txtWidth_Leave(object sender, System.EventArgs e)
         {
-            // Same rule as for height: a plain float only, checked when focus leaves the box.
+            // Same rule as for height, checked when focus leaves the box.
             try
             {
-                float.Parse(this.txtWidth.Text.Trim());
+                System.Web.UI.WebControls.Unit.Parse(this.txtWidth.Text.Trim());
             }
             catch
             {
                 this.txtWidth.Focus();
-                throw new System.Exception("宽度必须为数字类型!");
+                System.Windows.Forms.MessageBox.Show("宽度必须为数字类型!");
             }
         }
 
@@ -1544,21 +1555,22 @@ namespace Bravaria.Web.UI.WebControls.Design
                 // text. For named colours and opaque colours the result matches the chosen colour.
                 this.txtBorderColor.Text = colorName;
             }
+            dialog.Dispose();
         }
 
         /// <summary>
-        /// Checks the border colour when focus leaves the box, and paints the text in that colour.
-        /// Text that cannot be parsed raises an exception with a message.
+        /// Checks the border colour when focus leaves the box, and shows it as the box's background.
+        /// Text that cannot be parsed gets a message.
         /// </summary>
         private void txtBorderColor_Leave(object sender, System.EventArgs e)
         {
             try
             {
-                this.txtBorderColor.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.txtBorderColor.Text);
+                this.txtBorderColor.BackColor = System.Drawing.ColorTranslator.FromHtml(this.txtBorderColor.Text);
             }
             catch
             {
-                throw new System.Exception("颜色格式错误!");
+                System.Windows.Forms.MessageBox.Show("颜色格式错误!");
             }
 
         }
@@ -1568,16 +1580,17 @@ namespace Bravaria.Web.UI.WebControls.Design
         /// </summary>
         private void txtCellPadding_TextChanged(object sender, System.EventArgs e)
         {
-            // This check runs on every keystroke. Clearing the box, or typing a sign before any
-            // digit, throws because Int32.Parse rejects empty text and a lone "-".
+            // This check runs on every keystroke. An empty box is left alone; a lone "-" typed
+            // before any digit gets the message.
             try
             {
-                System.Int32.Parse(this.txtCellPadding.Text.Trim());
+                if (this.txtCellPadding.Text.Trim() != "")
+                    System.Int32.Parse(this.txtCellPadding.Text.Trim());
             }
             catch
             {
                 this.txtCellPadding.Focus();
-                throw new System.Exception("单元格填充必须为整数类型!");
+                System.Windows.Forms.MessageBox.Show("单元格填充必须为整数类型!");
             }
         }
 
@@ -1588,12 +1601,13 @@ namespace Bravaria.Web.UI.WebControls.Design
         {
             try
             {
-                System.Int32.Parse(this.txtCellSpacing.Text.Trim());
+                if (this.txtCellSpacing.Text.Trim() != "")
+                    System.Int32.Parse(this.txtCellSpacing.Text.Trim());
             }
             catch
             {
                 this.txtCellSpacing.Focus();
-                throw new System.Exception("单元格间距必须为整数类型!");
+                System.Windows.Forms.MessageBox.Show("单元格间距必须为整数类型!");
             }
         }
 
@@ -1602,17 +1616,17 @@ namespace Bravaria.Web.UI.WebControls.Design
         /// </summary>
         private void txtBorderWidth_TextChanged(object sender, System.EventArgs e)
         {
-            // Checked on every keystroke, so border width must stay a whole number while being
-            // typed. A decimal such as "1.5" is rejected, even though Unit.Parse on OK would
-            // accept it.
+            // Checked on every keystroke, so border width must stay a number while being typed. A
+            // decimal such as "1.5" is accepted, as Unit.Parse on OK accepts it.
             try
             {
-                System.Int32.Parse(this.txtBorderWidth.Text.Trim());
+                if (this.txtBorderWidth.Text.Trim() != "")
+                    System.Double.Parse(this.txtBorderWidth.Text.Trim());
             }
             catch
             {
                 this.txtBorderWidth.Focus();
-                throw new System.Exception("边框必须为整数类型!");
+                System.Windows.Forms.MessageBox.Show("边框必须为数字类型!");
             }
 
         }
@@ -1653,17 +1667,18 @@ namespace Bravaria.Web.UI.WebControls.Design
                 }
                 this.txtForeColor.Text = colorName;
             }
+            dialog.Dispose();
         }
 
         /// <summary>
         /// Turns a Color.Name into text that ColorTranslator.FromHtml can read back. The test is
         /// case-sensitive, so it only works on the lower-case hex that Color.Name produces for
-        /// unnamed colours. For example, "ff00ff00" returns "#00ff00", and "Blue" is returned
-        /// unchanged.
+        /// unnamed colours. For example, "ff00ff00" returns "#00ff00", and "Blue" or the "0" of an
+        /// unset colour is returned unchanged.
         /// </summary>
         public string getHtmlColor(string strColor)
         {
-            if (strColor.Substring(0, 2) == "ff")
+            if (strColor.StartsWith("ff"))
             {
                 strColor = "#" + strColor.Substring(2);
             }
@@ -1690,6 +1705,7 @@ namespace Bravaria.Web.UI.WebControls.Design
                 }
                 this.txtBackColor.Text = colorName;
             }
+            dialog.Dispose();
         }
 
         /// <summary>
@@ -1725,7 +1741,7 @@ namespace Bravaria.Web.UI.WebControls.Design
         }
         /// <summary>
         /// Final check of the fore colour when focus leaves the box. Focus is returned to the box
-        /// before the exception is thrown.
+        /// before the message is shown.
         /// </summary>
         private void txtForeColor_Leave(object sender, System.EventArgs e)
         {
@@ -1736,7 +1752,7 @@ namespace Bravaria.Web.UI.WebControls.Design
             catch
             {
                 this.txtForeColor.Focus();
-                throw new System.Exception("颜色格式错误!");
+                System.Windows.Forms.MessageBox.Show("颜色格式错误!");
             }
         }
 
@@ -1752,8 +1768,8 @@ namespace Bravaria.Web.UI.WebControls.Design
         }
 
         /// <summary>
-        /// Unlike the other colour boxes, this one reports a bad value with a message box and does
-        /// not throw. Focus is then put back so the user can correct it.
+        /// Like the other colour boxes, this one reports a bad value with a message box. Focus is
+        /// then put back so the user can correct it.
         /// </summary>
         private void txtBackColor_Leave(object sender, System.EventArgs e)
         {
@@ -1789,6 +1805,7 @@ namespace Bravaria.Web.UI.WebControls.Design
                 }
                 this.txtForeColorItem.Text = colorName;
             }
+            dialog.Dispose();
         }
 
         private void btnBackColorItem_Click(object sender, System.EventArgs e)
@@ -1811,6 +1828,7 @@ namespace Bravaria.Web.UI.WebControls.Design
                 }
                 this.txtBackColorItem.Text = colorName;
             }
+            dialog.Dispose();
         }
 
         /// <summary>
@@ -1850,6 +1868,7 @@ namespace Bravaria.Web.UI.WebControls.Design
                 }
                 this.txtBorderColorItem.Text = colorName;
             }
+            dialog.Dispose();
         }
 
         private void txtBorderColorItem_TextChanged(object sender, System.EventArgs e)
@@ -1870,11 +1889,12 @@ namespace Bravaria.Web.UI.WebControls.Design
         {
             try
             {
-                System.Int32.Parse(this.txtBorderWidthItem.Text.Trim());
+                if (this.txtBorderWidthItem.Text.Trim() != "")
+                    System.Double.Parse(this.txtBorderWidthItem.Text.Trim());
             }
             catch
             {
-                throw new System.Exception("边框必须为整数类型!");
+                System.Windows.Forms.MessageBox.Show("边框必须为数字类型!");
             }
 
         }
@@ -1888,7 +1908,7 @@ namespace Bravaria.Web.UI.WebControls.Design
             catch
             {
                 this.txtForeColorItem.Focus();
-                throw new System.Exception("颜色格式错误!");
+                System.Windows.Forms.MessageBox.Show("颜色格式错误!");
             }
 
         }
@@ -1896,15 +1916,12 @@ namespace Bravaria.Web.UI.WebControls.Design
         {
             try
             {
-                // On Leave, the parsed colour goes to ForeColor, while TextChanged puts the same
-                // colour on BackColor. The box therefore shows the colour both as background and
-                // as text.
-                this.txtBackColorItem.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.txtBackColorItem.Text);
+                this.txtBackColorItem.BackColor = System.Drawing.ColorTranslator.FromHtml(this.txtBackColorItem.Text);
             }
             catch
             {
                 this.txtBackColorItem.Focus();
-                throw new System.Exception("颜色格式错误!");
+                System.Windows.Forms.MessageBox.Show("颜色格式错误!");
             }
         }
 
@@ -1912,12 +1929,12 @@ namespace Bravaria.Web.UI.WebControls.Design
         {
             try
             {
-                this.txtBorderColorItem.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.txtBorderColorItem.Text);
+                this.txtBorderColorItem.BackColor = System.Drawing.ColorTranslator.FromHtml(this.txtBorderColorItem.Text);
             }
             catch
             {
                 this.txtBorderColorItem.Focus();
-                throw new System.Exception("颜色格式错误!");
+                System.Windows.Forms.MessageBox.Show("颜色格式错误!");
             }
         }
 
@@ -1962,7 +1979,7 @@ namespace Bravaria.Web.UI.WebControls.Design
             catch
             {
                 this.txtForeColorAlt.Focus();
-                throw new System.Exception("颜色格式错误!");
+                System.Windows.Forms.MessageBox.Show("颜色格式错误!");
             }
         }
 
@@ -1986,6 +2003,7 @@ namespace Bravaria.Web.UI.WebControls.Design
                 }
                 this.txtForeColorAlt.Text = colorName;
             }
+            dialog.Dispose();
         }
 
         private void txtBackColorAlt_TextChanged(object sender, System.EventArgs e)
@@ -2005,12 +2023,12 @@ namespace Bravaria.Web.UI.WebControls.Design
             {
                 // Same as the normal-item back colour: Leave sets ForeColor, while typing sets
                 // BackColor.
-                this.txtBackColorAlt.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.txtBackColorAlt.Text);
+                this.txtBackColorAlt.BackColor = System.Drawing.ColorTranslator.FromHtml(this.txtBackColorAlt.Text);
             }
             catch
             {
                 this.txtBackColorAlt.Focus();
-                throw new System.Exception("颜色格式错误!");
+                System.Windows.Forms.MessageBox.Show("颜色格式错误!");
             }
         }
 
@@ -2034,6 +2052,7 @@ namespace Bravaria.Web.UI.WebControls.Design
                 }
                 this.txtBackColorAlt.Text = colorName;
             }
+            dialog.Dispose();
         }
 
         /// <summary>
@@ -2056,11 +2075,12 @@ namespace Bravaria.Web.UI.WebControls.Design
         {
             try
             {
-                System.Int32.Parse(this.txtBorderWidthAlt.Text.Trim());
+                if (this.txtBorderWidthAlt.Text.Trim() != "")
+                    System.Double.Parse(this.txtBorderWidthAlt.Text.Trim());
             }
             catch
             {
-                throw new System.Exception("边框必须为整数类型!");
+                System.Windows.Forms.MessageBox.Show("边框必须为数字类型!");
             }
 
         }
@@ -2080,12 +2100,12 @@ namespace Bravaria.Web.UI.WebControls.Design
         {
             try
             {
-                this.txtBorderColorAlt.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.txtBorderColorAlt.Text);
+                this.txtBorderColorAlt.BackColor = System.Drawing.ColorTranslator.FromHtml(this.txtBorderColorAlt.Text);
             }
             catch
             {
                 this.txtBorderColorAlt.Focus();
-                throw new System.Exception("颜色格式错误!");
+                System.Windows.Forms.MessageBox.Show("颜色格式错误!");
             }
         }
 
@@ -2113,6 +2133,7 @@ namespace Bravaria.Web.UI.WebControls.Design
                 }
                 this.txtBorderColorAlt.Text = colorName;
             }
+            dialog.Dispose();
         }
     }
 }
