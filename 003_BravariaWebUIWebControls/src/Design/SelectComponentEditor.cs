@@ -19,14 +19,16 @@ namespace Bravaria.Web.UI.WebControls.Design
 				throw new ArgumentException("组件必须为SelectControl控件", "component");
 			}
 
-			SelectStringEditorForm dlg = new SelectStringEditorForm();
-			dlg.Value = select.Sql;
-			if (dlg.ShowDialog(owner) != DialogResult.OK || dlg.Value == select.Sql)
-				return false;
+			using (SelectStringEditorForm dlg = new SelectStringEditorForm())
+			{
+				dlg.Value = select.Sql;
+				if (dlg.ShowDialog(owner) != DialogResult.OK || dlg.Value == select.Sql)
+					return false;
 
-			// Set through the descriptor, so a designer host hears of the change.
-			TypeDescriptor.GetProperties(select)["Sql"].SetValue(select, dlg.Value);
-			return true;
+				// Set through the descriptor, so a designer host hears of the change.
+				TypeDescriptor.GetProperties(select)["Sql"].SetValue(select, dlg.Value);
+				return true;
+			}
 		}
 	}
 }
