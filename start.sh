@@ -2,13 +2,13 @@
 # Starts the SQL Server stand-in (stubs/SqlServer) and the site, until stopped (Ctrl+C or a signal).
 # The site is served by Debian's fastcgi-mono-server4 behind nginx: Debian's xsp4 (4.2) does not start
 # on Mono 6.8, whose Mono.Security lacks the TLS types it loads.
-# Usage: ./start.sh [site-port] [sql-port] [site-root]   (defaults: 8080, 1433, 004_FenroLor/src)
+# Usage: ./start.sh [site-port] [sql-port] [site-root]   (defaults: 8080, 1433, FenroLor/src)
 # The site's Web.config must point SelectconnectString at the sql-port.
 set -e
 cd "$(dirname "$0")"
 SITE_PORT=${1:-8080}
 SQL_PORT=${2:-1433}
-ROOT=$(realpath "${3:-004_FenroLor/src}")
+ROOT=$(realpath "${3:-FenroLor/src}")
 RUN=$(mktemp -d)
 export MONO_IOMAP=all
 trap 'kill $(jobs -p) 2>/dev/null; rm -rf "$RUN"' EXIT

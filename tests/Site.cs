@@ -27,7 +27,7 @@ namespace Bravaria.Tests
 			string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
 			int sitePort = FreePort(), sqlPort = FreePort();
 			root = Path.Combine(Path.GetTempPath(), "bravaria-site-" + sitePort);
-			Process.Start("cp", "-r \"" + Path.Combine(repo, "004_FenroLor/src") + "\" \"" + root + "\"").WaitForExit();
+			Process.Start("cp", "-r \"" + Path.Combine(repo, "FenroLor/src") + "\" \"" + root + "\"").WaitForExit();
 			string config = Path.Combine(root, "Web.config");
 			File.WriteAllText(config, File.ReadAllText(config).Replace("127.0.0.1,1433", "127.0.0.1," + sqlPort));
 
