@@ -13,7 +13,7 @@ namespace Bravaria.Web.UI.WebControls
     /// ReTextbox 的摘要说明。
     /// </summary>
     [
-    DesignerAttribute(typeof(Design.ReTextBoxDesiger),typeof(System.ComponentModel.Design.IDesigner)),
+    DesignerAttribute(typeof(Design.ReTextBoxDesigner),typeof(System.ComponentModel.Design.IDesigner)),
     Editor(typeof(Design.AboutComponentEditor),typeof(System.ComponentModel.ComponentEditor)),
     DefaultProperty("ErrorMessage")
     ]

@@ -2,7 +2,7 @@ using System.Web.UI.Design;
 
 namespace Bravaria.Web.UI.WebControls.Design
 {
-	public class ReTextBoxDesiger : ControlDesigner
+	public class ReTextBoxDesigner : ControlDesigner
 	{
 	}
 }
