@@ -99,13 +99,13 @@ namespace InstallControl
 		}
 		public string AddMyNewToolbar()
 		{
-			Type ToolboxItemType =
+			Type dteType =
 				Type.GetTypeFromProgID("VisualStudio.DTE.7.1");
-			EnvDTE.DTE ToolboxItemInstance =
-				Activator.CreateInstance(ToolboxItemType) as EnvDTE.DTE;                       
+			EnvDTE.DTE dte =
+				Activator.CreateInstance(dteType) as EnvDTE.DTE;                       
 			try
 			{
-				EnvDTE.Window win = ToolboxItemInstance.Windows.Item(
+				EnvDTE.Window win = dte.Windows.Item(
 					"{B1E99781-AB81-11D0-B683-00AA00A3EE26}");
 				EnvDTE.ToolBox tb = (EnvDTE.ToolBox)win.Object;
 				EnvDTE.ToolBoxTabs tabs = tb.ToolBoxTabs;
@@ -124,24 +124,24 @@ namespace InstallControl
 
 				// The new tab always gets the same name, so only one tab of this name exists after a
 				// successful run.
-				EnvDTE.ToolBoxTab tab2 = tabs.Add(strControlName);
-				ToolboxItemInstance.ExecuteCommand("View.PropertiesWindow", "");
+				EnvDTE.ToolBoxTab newTab = tabs.Add(strControlName);
+				dte.ExecuteCommand("View.PropertiesWindow", "");
 
 				//activte tool box
-				tab2.Activate();
+				newTab.Activate();
 				//select list box
-				tab2.ToolBoxItems.Item(1).Select();
+				newTab.ToolBoxItems.Item(1).Select();
 				//add new item in current tool box
-				tab2.ToolBoxItems.Add("selectcontrol","C:\\Inetpub\\wwwroot\\aspnet_client\\bravaria_client\\bin\\Bravaria.dll",EnvDTE.vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
+				newTab.ToolBoxItems.Add("selectcontrol","C:\\Inetpub\\wwwroot\\aspnet_client\\bravaria_client\\bin\\Bravaria.dll",EnvDTE.vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
 				
 				// The started environment is quit on both paths, so no hidden instance is left
 				// running after installation.
-				ToolboxItemInstance.Quit();
+				dte.Quit();
 					
 			}
 			catch (Exception)
 			{
-				ToolboxItemInstance.Quit();
+				dte.Quit();
 				throw;
 			}
 			// A failure is rethrown above, so returning at all means the item was added.
@@ -167,19 +167,19 @@ namespace InstallControl
 		/// <summary>
 		/// 复制 插件全部文件到指定目录，指定目录不存在也能建立
 		/// </summary>
-		public void copyDirectory(string strSource,string Purpose)
+		public void copyDirectory(string strSource,string strDestination)
 		{
 
 			// An existing destination is removed with all its contents before copying, so nothing
 			// stale survives.
-			if(Directory.Exists(Purpose))
-				Directory.Delete(Purpose,true);
-			Directory.CreateDirectory(Purpose);
-			copyRunPath(strSource,Purpose);
+			if(Directory.Exists(strDestination))
+				Directory.Delete(strDestination,true);
+			Directory.CreateDirectory(strDestination);
+			copyRunPath(strSource,strDestination);
 		}
 
 
-		public void copyRunPath(string strSource,string Purpose)
+		public void copyRunPath(string strSource,string strDestination)
 		{
 			DirectoryInfo [] myDirectoryInfo=new DirectoryInfo(strSource).GetDirectories();
 
@@ -188,20 +188,20 @@ namespace InstallControl
 			// Both paths get a trailing separator here, so file and folder names are joined by
 			// plain concatenation.
 			strSource+="\\";
-			Purpose+="\\";
-			foreach(FileInfo Files in new DirectoryInfo(strSource).GetFiles())
+			strDestination+="\\";
+			foreach(FileInfo file in new DirectoryInfo(strSource).GetFiles())
 			{
-				strDest=Purpose+Files.Name;
+				strDest=strDestination+file.Name;
 				// Existing files are overwritten because the last argument is true.
-				File.Copy(strSource+Files.Name,strDest,true);
+				File.Copy(strSource+file.Name,strDest,true);
 			}
 				
 			for(int i=0;i<myDirectoryInfo.Length;i++)
 			{
 				DirectoryInfo dir=myDirectoryInfo[i];
 				strAddDirPath=Path.GetFileName(dir.FullName);					
-				Directory.CreateDirectory(Purpose+strAddDirPath);
-				strDest = Purpose+strAddDirPath;
+				Directory.CreateDirectory(strDestination+strAddDirPath);
+				strDest = strDestination+strAddDirPath;
 				copyRunPath(dir.FullName,strDest);
 			}
 		}
