@@ -50,13 +50,13 @@ namespace SelectWeb
 				ConId=Request.QueryString["conid"];
 				string js2 = "<script language=javascript>loaddata('{0}'); </script>";
 				js2 =string.Format(js2,HttpUtility.JavaScriptStringEncode(ConId.ToLower().Trim()));
-				Page.RegisterStartupScript("aw5wa",js2);
+				Page.RegisterStartupScript("loaddata",js2);
 			}
 			else
 			{
 				ConnString=System.Configuration.ConfigurationSettings.AppSettings[Request.QueryString["connstr"].Trim()];
 				string js2 = "<script language=javascript> document.title='" +txtPage.Attributes["title"] +"'; </script>";
-				Page.RegisterStartupScript("aw5wa111",js2);
+				Page.RegisterStartupScript("title",js2);
 
 			}
 		}
@@ -365,8 +365,7 @@ namespace SelectWeb
 
 		private void btnQuery_Click(object sender, System.EventArgs e)
 		{
-			DataSet ds=null;
-			ds=GetData();
+			DataSet ds=GetData();
 			if(ds==null)return;
 			DataView dv=ds.Tables[0].DefaultView;
 
@@ -384,8 +383,7 @@ namespace SelectWeb
 				else
 				{
 					
-					string TempField="Convert({0}, 'System.String')";
-					strField=string.Format(TempField,strField);
+					strField=string.Format("Convert({0}, 'System.String')",strField);
 					dv.RowFilter=strField +" like '%" + txtValue.Text.Trim().Replace("'","''") +"%'";
 					
 				}
@@ -432,8 +430,7 @@ namespace SelectWeb
 					dv.RowFilter=strField +" like '%" + txtValue.Text.Trim().Replace("'","''") +"%'";
 				else
 				{
-					string TempField="Convert({0}, 'System.String')";
-					strField=string.Format(TempField,strField);
+					strField=string.Format("Convert({0}, 'System.String')",strField);
 					dv.RowFilter=strField +" like '%" + txtValue.Text.Trim().Replace("'","''") +"%'";
 				}
 
@@ -486,7 +483,7 @@ namespace SelectWeb
 		protected override void OnPreRender(EventArgs e)
 		{
 			base.OnPreRender(e);
-			string js = Page.ClientScript.GetPostBackEventReference(this, "");
+			Page.ClientScript.GetPostBackEventReference(this, "");
 		}
 
 	}
