@@ -293,21 +293,21 @@ namespace Bravaria.Web.UI.WebControls
             if(this.dirtyObject)
             {
                 System.Collections.ArrayList indexlist=new System.Collections.ArrayList(this.Count);
-                System.Collections.ArrayList trackedl=new System.Collections.ArrayList(this.Count);
+                System.Collections.ArrayList trackedList=new System.Collections.ArrayList(this.Count);
                 for(int i=0;i<this.Count;i++)
                 {
                 FieldItem field=this.fields[i] as FieldItem;
                 indexlist.Add(i);
                 // A dirty item saves all its keys, not only those changed since tracking began.
                 field.SetDirty();
-                trackedl.Add(((IStateManager)field).SaveViewState());
+                trackedList.Add(((IStateManager)field).SaveViewState());
                 }
                 if(indexlist.Count>0)
 
                 {
                     //有添加
                     
-                    return new Pair(indexlist,trackedl);
+                    return new Pair(indexlist,trackedList);
                 }
                 else
                 {
@@ -316,7 +316,7 @@ namespace Bravaria.Web.UI.WebControls
             }
             else
             {
-                //如果isdirtyobject==false的时候，用grap来处理
+                //如果isdirtyobject==false的时候，用Triplet来处理
                 System.Collections.ArrayList indexesList=new System.Collections.ArrayList(this.Count);
 				System.Collections.ArrayList notChanged=new System.Collections.ArrayList(this.Count);
                 System.Collections.ArrayList allChanges=new System.Collections.ArrayList(this.Count);
@@ -339,8 +339,6 @@ namespace Bravaria.Web.UI.WebControls
                     return null;
                 }
             }
-            
-            return null;
         }
 
         /// <summary>
@@ -358,32 +356,28 @@ namespace Bravaria.Web.UI.WebControls
                 // A Pair means structural changes were saved, so the flag is kept for the next
                 // save.
                 this.dirtyObject=true;
-                System.Web.UI.Pair dirty=(Pair)state;
-                object indexes=dirty.First;
-                object changedFields=dirty.Second;
-                System.Collections.ArrayList indexesList=changedFields as System.Collections.ArrayList;
+                System.Web.UI.Pair pair=(Pair)state;
+                System.Collections.ArrayList changedList=pair.Second as System.Collections.ArrayList;
                 // The saved entries stand for the whole collection: item i receives saved entry i,
                 // missing items are added and items past the saved count are dropped.
-                for(int i=0;i<indexesList.Count;i++)
+                for(int i=0;i<changedList.Count;i++)
                 {
                     if(i==this.Count)
                     {
                         this.Add(new FieldItem());
                     }
-                    FieldItem Field=this.fields[i] as FieldItem;
-                    ((System.Web.UI.IStateManager)Field).LoadViewState(indexesList[i]);
+                    FieldItem field=this.fields[i] as FieldItem;
+                    ((System.Web.UI.IStateManager)field).LoadViewState(changedList[i]);
                 }
-                this.fields.RemoveRange(indexesList.Count,this.Count-indexesList.Count);
+                this.fields.RemoveRange(changedList.Count,this.Count-changedList.Count);
             }
             else 
             {
                 // Any state that is not a Pair is read as a Triplet: First holds indexes and Third
                 // holds per-item states.
-                Triplet grap=(Triplet)state;
-                System.Collections.ArrayList indexesList=grap.First as System.Collections.ArrayList;
-                object temp=grap.Second;
-                object changedFields=grap.Third;
-                System.Collections.ArrayList changedList=changedFields as System.Collections.ArrayList;
+                Triplet triplet=(Triplet)state;
+                System.Collections.ArrayList indexesList=triplet.First as System.Collections.ArrayList;
+                System.Collections.ArrayList changedList=triplet.Third as System.Collections.ArrayList;
                 for(int i=0;i<indexesList.Count;i++)
                 {
                     int index=(int)indexesList[i];

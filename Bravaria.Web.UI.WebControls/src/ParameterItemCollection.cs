@@ -14,7 +14,7 @@ namespace Bravaria.Web.UI.WebControls
         /// <summary>
         /// Backing list of ParameterItem entries, read back through an "as" cast.
         /// </summary>
-        private System.Collections.ArrayList fields=new System.Collections.ArrayList();
+        private System.Collections.ArrayList parameters=new System.Collections.ArrayList();
         public ParameterItemCollection()
         {
         
@@ -29,11 +29,11 @@ namespace Bravaria.Web.UI.WebControls
                 }
                 try
                 {
-                    this.fields[index]=value;
+                    this.parameters[index]=value;
                 }
                 catch
                 {
-                    fields.Add(new ParameterItem());
+                    parameters.Add(new ParameterItem());
                 }
                 if(isTracking)
                 {
@@ -48,7 +48,7 @@ namespace Bravaria.Web.UI.WebControls
                 // of throwing. Changes made to that item are not kept.
                 try
                 {
-                    return this.fields[index] as ParameterItem;
+                    return this.parameters[index] as ParameterItem;
 
                 }
                 catch
@@ -66,7 +66,7 @@ namespace Bravaria.Web.UI.WebControls
             {
                 throw new System.ArgumentNullException("item");
             }
-            this.fields.Add(item);
+            this.parameters.Add(item);
             // While tracking, the new item tracks and marks all its keys dirty, so values set
             // before adding are still saved.
             if(isTracking)
@@ -75,11 +75,11 @@ namespace Bravaria.Web.UI.WebControls
                 item.SetDirty();
             }
             // Returns the index of the appended item: with 2 items held, this returns 2.
-            return this.fields.Count-1;
+            return this.parameters.Count-1;
         }
         public void Clear()
         {
-            this.fields.Clear();
+            this.parameters.Clear();
             // Only changes made after tracking starts flag the collection dirty.
             if(isTracking)
             {
@@ -92,7 +92,7 @@ namespace Bravaria.Web.UI.WebControls
             {
                 throw new System.ArgumentNullException("item");
             }
-            this.fields.Insert(index,item);
+            this.parameters.Insert(index,item);
             // The whole collection is flagged dirty because later items shift position.
             if(isTracking)
             {
@@ -104,7 +104,7 @@ namespace Bravaria.Web.UI.WebControls
         {
 
             // An out-of-range index throws before the dirty flag is touched.
-            this.fields.RemoveAt(index);
+            this.parameters.RemoveAt(index);
             if(isTracking)
             {
                 this.dirtyObject=true;
@@ -117,7 +117,7 @@ namespace Bravaria.Web.UI.WebControls
                 throw new System.ArgumentNullException("移出对象不能为null");
             }
             // Removing an item that is not held still flags the collection dirty while tracking.
-            this.fields.Remove(item);
+            this.parameters.Remove(item);
             if(isTracking)
             {
                 this.dirtyObject=true;
@@ -138,7 +138,7 @@ namespace Bravaria.Web.UI.WebControls
         {
             get
             {
-                return this.fields[index];
+                return this.parameters[index];
             }
             set
             {
@@ -179,7 +179,7 @@ namespace Bravaria.Web.UI.WebControls
         {
             // An argument that is not a ParameterItem becomes null, so the result is true only if
             // a null entry exists.
-            return this.fields.Contains(value as ParameterItem);
+            return this.parameters.Contains(value as ParameterItem);
         }
 
         public int IndexOf(object value)
@@ -192,7 +192,7 @@ namespace Bravaria.Web.UI.WebControls
             {
                 throw new ArgumentException("索引对象无效");
             }
-            return this.fields.IndexOf(value as ParameterItem);
+            return this.parameters.IndexOf(value as ParameterItem);
         }
 
         public int Add(object value)
@@ -233,13 +233,13 @@ namespace Bravaria.Web.UI.WebControls
         {
             get
             {
-                return this.fields.Count;
+                return this.parameters.Count;
             }
         }
 
         public void CopyTo(Array array, int index)
         {
-            this.fields.CopyTo(array,index);
+            this.parameters.CopyTo(array,index);
         }
 
         public object SyncRoot
@@ -257,7 +257,7 @@ namespace Bravaria.Web.UI.WebControls
 
         public System.Collections.IEnumerator GetEnumerator()
         {
-            return this.fields.GetEnumerator();
+            return this.parameters.GetEnumerator();
         }
 
         #endregion
@@ -270,9 +270,9 @@ namespace Bravaria.Web.UI.WebControls
         public void TrackViewState()
         {
             this.isTracking=true;
-            foreach(ParameterItem field in fields)
+            foreach(ParameterItem parameter in parameters)
             {
-                ((System.Web.UI.IStateManager)field).TrackViewState();
+                ((System.Web.UI.IStateManager)parameter).TrackViewState();
             }
         }
 
@@ -293,21 +293,21 @@ namespace Bravaria.Web.UI.WebControls
             if(this.dirtyObject)
             {
                 System.Collections.ArrayList indexlist=new System.Collections.ArrayList(this.Count);
-                System.Collections.ArrayList trackedl=new System.Collections.ArrayList(this.Count);
+                System.Collections.ArrayList trackedList=new System.Collections.ArrayList(this.Count);
                 for(int i=0;i<this.Count;i++)
                 {
-                ParameterItem field=this.fields[i] as ParameterItem;
+                ParameterItem parameter=this.parameters[i] as ParameterItem;
                 indexlist.Add(i);
                 // A dirty item saves all its keys, not only the changed ones.
-                field.SetDirty();
-                trackedl.Add(((IStateManager)field).SaveViewState());
+                parameter.SetDirty();
+                trackedList.Add(((IStateManager)parameter).SaveViewState());
                 }
                 if(indexlist.Count>0)
 
                 {
                     //有添加
                     
-                    return new Pair(indexlist,trackedl);
+                    return new Pair(indexlist,trackedList);
                 }
                 else
                 {
@@ -316,14 +316,14 @@ namespace Bravaria.Web.UI.WebControls
             }
             else
             {
-                //如果isdirtyobject==false的时候，用grap来处理
+                //如果isdirtyobject==false的时候，用Triplet来处理
                 System.Collections.ArrayList indexesList=new System.Collections.ArrayList(this.Count);
 				System.Collections.ArrayList notChanged=new System.Collections.ArrayList(this.Count);
                 System.Collections.ArrayList allChanges=new System.Collections.ArrayList(this.Count);
                 for(int i=0;i<this.Count;i++)
                 {
-                    ParameterItem field=this.fields[i] as ParameterItem;
-                    object tracked=((IStateManager)field).SaveViewState();
+                    ParameterItem parameter=this.parameters[i] as ParameterItem;
+                    object tracked=((IStateManager)parameter).SaveViewState();
                     if(tracked!=null)
                     {
                         allChanges.Add(tracked);
@@ -339,8 +339,6 @@ namespace Bravaria.Web.UI.WebControls
                     return null;
                 }
             }
-            
-            return null;
         }
 
         /// <summary>
@@ -357,45 +355,41 @@ namespace Bravaria.Web.UI.WebControls
             {
                 // The dirty flag is kept so the next save again uses the Pair shape.
                 this.dirtyObject=true;
-                System.Web.UI.Pair dirty=(Pair)state;
-                object indexes=dirty.First;
-                object changedFields=dirty.Second;
-                System.Collections.ArrayList indexesList=changedFields as System.Collections.ArrayList;
+                System.Web.UI.Pair pair=(Pair)state;
+                System.Collections.ArrayList changedList=pair.Second as System.Collections.ArrayList;
                 // The saved entries stand for the whole collection: item i receives saved entry i,
                 // missing items are added and items past the saved count are dropped.
-                for(int i=0;i<indexesList.Count;i++)
+                for(int i=0;i<changedList.Count;i++)
                 {
                     if(i==this.Count)
                     {
                         this.Add(new ParameterItem());
                     }
-                    ParameterItem Field=this.fields[i] as ParameterItem;
-                    ((System.Web.UI.IStateManager)Field).LoadViewState(indexesList[i]);
+                    ParameterItem parameter=this.parameters[i] as ParameterItem;
+                    ((System.Web.UI.IStateManager)parameter).LoadViewState(changedList[i]);
                 }
-                this.fields.RemoveRange(indexesList.Count,this.Count-indexesList.Count);
+                this.parameters.RemoveRange(changedList.Count,this.Count-changedList.Count);
             }
             else 
             {
                 // Any state that is not a Pair is read as a Triplet: First holds indexes and Third
                 // holds item states.
-                Triplet grap=(Triplet)state;
-                System.Collections.ArrayList indexesList=grap.First as System.Collections.ArrayList;
-                object temp=grap.Second;
-                object changedFields=grap.Third;
-                System.Collections.ArrayList changedList=changedFields as System.Collections.ArrayList;
+                Triplet triplet=(Triplet)state;
+                System.Collections.ArrayList indexesList=triplet.First as System.Collections.ArrayList;
+                System.Collections.ArrayList changedList=triplet.Third as System.Collections.ArrayList;
                 for(int i=0;i<indexesList.Count;i++)
                 {
                     int index=(int)indexesList[i];
                     if(index<this.Count)
                     {
-                        ParameterItem updatedField=this.fields[index] as ParameterItem;
-                        ((IStateManager)updatedField).LoadViewState(changedList[i]);
+                        ParameterItem updatedParameter=this.parameters[index] as ParameterItem;
+                        ((IStateManager)updatedParameter).LoadViewState(changedList[i]);
                     }
                     else
                     {
-                        ParameterItem newField=new ParameterItem();
-                        this.Add(newField);
-                        ((IStateManager)newField).LoadViewState(changedList[i]);
+                        ParameterItem newParameter=new ParameterItem();
+                        this.Add(newParameter);
+                        ((IStateManager)newParameter).LoadViewState(changedList[i]);
                     }
                 }
             }
