@@ -38,7 +38,7 @@ namespace Bravaria.Web.UI.WebControls
 		private System.Web.UI.WebControls.TextBox textbox;
 		private bool autoPostBack=false;
 		private string[] para=new string[0];
-		private FieldCollection item;
+		private FieldCollection items;
         private System.Web.UI.HtmlControls.HtmlGenericControl span1;
         private static readonly object EventTextChanged = new object();
 		private  int pagewidth=470;
@@ -186,15 +186,7 @@ namespace Bravaria.Web.UI.WebControls
 	   
 	   private void TextBoxTextChanged (object source,EventArgs e)
 		{
-			try{
 			OnTextChanged(EventArgs.Empty);
-
-			}
-			catch
-			{
-				throw;
-			}
-			
 		}
 
       protected void OnTextChanged(EventArgs e) {
@@ -455,14 +447,13 @@ namespace Bravaria.Web.UI.WebControls
 		public int ParaCount {
 			get {
     			
-    			object singleSelect = ViewState["ParaCount"];
-				if (singleSelect == null) return 0;
+    			object s = ViewState["ParaCount"];
+				if (s == null) return 0;
             	return (int)ViewState["ParaCount"];
 			}
 			set {
 				ViewState["ParaCount"] = value;
-				int paract=value;
-				para=new string [paract];
+				para=new string [value];
 			}
     		
 		}
@@ -493,8 +484,8 @@ namespace Bravaria.Web.UI.WebControls
 		 ]        
 		 public   DataSourceType SelDataSourceType {
 		    get {
-    			object singleSelect = ViewState["SelDataSourceType"];
-				if (singleSelect == null) return DataSourceType.SqlServer;
+    			object s = ViewState["SelDataSourceType"];
+				if (s == null) return DataSourceType.SqlServer;
             	return (DataSourceType)ViewState["SelDataSourceType"];
 			}
 
@@ -535,13 +526,13 @@ namespace Bravaria.Web.UI.WebControls
 		Description("字段属性集合。")]   
 				public FieldCollection Items {
 				get {
-					if (item == null) {
-						item = new FieldCollection();
+					if (items == null) {
+						items = new FieldCollection();
 					}
 					if (IsTrackingViewState) {
-						item.TrackViewState();
+						items.TrackViewState();
 					}
-					return item;
+					return items;
 				}
 			}
 			
@@ -562,7 +553,7 @@ namespace Bravaria.Web.UI.WebControls
             base.LoadViewState(baseState);
 
             if (myState != null && myState[1] != null) {
-                ((IStateManager)item).LoadViewState(myState[1]);
+                ((IStateManager)items).LoadViewState(myState[1]);
             }
             if (myState != null && myState[2] != null) {
                 ((IStateManager)_parameters).LoadViewState(myState[2]);
@@ -570,23 +561,22 @@ namespace Bravaria.Web.UI.WebControls
         }
         protected override object SaveViewState() {
             object baseState = base.SaveViewState();
-            object hlState = null;
-            object invState = null;
+            object itemsState = null;
             object pState = null;
 
-            if (item != null && item.Count > 0) {
-                hlState = ((IStateManager)item).SaveViewState();
+            if (items != null && items.Count > 0) {
+                itemsState = ((IStateManager)items).SaveViewState();
             }
             if (_parameters != null && _parameters.Count > 0) {
                 pState = ((IStateManager)_parameters).SaveViewState();
             }
  
 
-            if (baseState != null || hlState != null || invState != null || pState != null) {
+            if (baseState != null || itemsState != null || pState != null) {
                 object[] myState = new object[3];
 
                 myState[0] = baseState;
-                myState[1] = hlState;
+                myState[1] = itemsState;
                 myState[2] = pState;
 
                 return myState;
@@ -601,7 +591,7 @@ namespace Bravaria.Web.UI.WebControls
         protected override void TrackViewState() {
             base.TrackViewState();
 
-            if (item != null) ((IStateManager)item).TrackViewState();
+            if (items != null) ((IStateManager)items).TrackViewState();
             if (_parameters != null)((IStateManager)_parameters).TrackViewState();
 
         }
@@ -624,12 +614,12 @@ namespace Bravaria.Web.UI.WebControls
                 {
                     XmlNodeList strNodes=elem.ChildNodes;
                     if(strNodes.Count>0)
-                        foreach(XmlElement xx in strNodes)
+                        foreach(XmlElement setting in strNodes)
                         {
                             if(strReturn=="")
-                                strReturn=xx.Attributes["key"].InnerXml;
+                                strReturn=setting.Attributes["key"].InnerXml;
                             else
-                                strReturn+=","+xx.Attributes["key"].InnerXml;
+                                strReturn+=","+setting.Attributes["key"].InnerXml;
                         }
 
                 }
@@ -676,11 +666,10 @@ namespace Bravaria.Web.UI.WebControls
 					this.PageSize=20;
 				string strurl="SelectPage.aspx?pagesize="+this.PageSize.ToString();				
 				int i=0;
-				i=0;
 				this.DisplayField=this.DisplayField.Trim();
-				foreach(FieldItem it in Items)
+				foreach(FieldItem field in Items)
 				{
-					if (it.FieldEn.ToLower()==this.DisplayField.ToLower())
+					if (field.FieldEn.ToLower()==this.DisplayField.ToLower())
 						break;
 					else
 						i++;
@@ -690,7 +679,7 @@ namespace Bravaria.Web.UI.WebControls
 				strurl+="&conid="+this.UniqueID;
 				strurl+="&disindex="+i.ToString();
 				strurl+="&connstr="+ConnString;
-				fun="javascritp:window.open('{0}','{1}','height={2},width={3},left=200;top=150;status=no,toolbar=no,menubar=no,location=no'); ";
+				fun="javascript:window.open('{0}','{1}','height={2},width={3},left=200;top=150;status=no,toolbar=no,menubar=no,location=no'); ";
 				fun=string.Format(fun,strurl,Title,this.PageHeight.ToString(),this.PageWidth.ToString());
 
 				span1.Attributes["onclick"]=fun;
@@ -704,19 +693,19 @@ namespace Bravaria.Web.UI.WebControls
 			hiddenSql=strSql;
 			string strFE="",strFC="",strFT="";
 			int j=0;
-			foreach(FieldItem dd in Items)
+			foreach(FieldItem field in Items)
 			{
 				if (j==0)
 				{
-					strFE+=dd.FieldEn;	
-					strFC+=dd.FieldCn;
-					strFT+=dd.FieldType.ToString().ToLower();
+					strFE+=field.FieldEn;	
+					strFC+=field.FieldCn;
+					strFT+=field.FieldType.ToString().ToLower();
 				}
 				else
 				{
-					strFE+=(","+dd.FieldEn);	
-					strFC+=(","+dd.FieldCn);
-					strFT+=(","+dd.FieldType.ToString().ToLower());
+					strFE+=(","+field.FieldEn);	
+					strFC+=(","+field.FieldCn);
+					strFT+=(","+field.FieldType.ToString().ToLower());
 				}
 					j++;
 			}
@@ -734,8 +723,7 @@ namespace Bravaria.Web.UI.WebControls
 	public bool LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection)
 	{
         string hidden=postCollection[UniqueID.ToLower()+"_hidden"];
-		string hh=hidden;
-		string[] str= hh.Split(new char[] { ',' });
+		string[] str= hidden.Split(new char[] { ',' });
 		if (str.Length==0)
 			return false;
 
@@ -749,11 +737,11 @@ namespace Bravaria.Web.UI.WebControls
 		{
 			hiddenFieldValue=hidden;
 		}
-		foreach(FieldItem dd in Items)
+		foreach(FieldItem field in Items)
 		{
 			if (i>=str.Length)
 				break;
-			dd.FieldValue=str[i];
+			field.FieldValue=str[i];
 			i++;
 		}
 		

@@ -298,26 +298,26 @@ namespace Bravaria.Web.UI.WebControls
             {
                 //初始化表格样式
                 PopGrid.Style.Clear();
-                PopGrid.BackColor=((Style)popboxStyle).BackColor;
-                PopGrid.ForeColor=((Style)popboxStyle).ForeColor;
+                PopGrid.BackColor=popboxStyle.BackColor;
+                PopGrid.ForeColor=popboxStyle.ForeColor;
                 PopGrid.HorizontalAlign=popboxStyle.HorizontalAlign;
-                PopGrid.CssClass=((Style)popboxStyle).CssClass;
-                PopGrid.BorderStyle=((Style)popboxStyle).BorderStyle;
-                PopGrid.BorderWidth =((Style)popboxStyle).BorderWidth;
-                PopGrid.BorderColor =((Style)popboxStyle).BorderColor;
+                PopGrid.CssClass=popboxStyle.CssClass;
+                PopGrid.BorderStyle=popboxStyle.BorderStyle;
+                PopGrid.BorderWidth =popboxStyle.BorderWidth;
+                PopGrid.BorderColor =popboxStyle.BorderColor;
                 PopGrid.GridLines = popboxStyle.GridLines;
                 PopGrid.CellPadding=popboxStyle.CellPadding;
                 PopGrid.CellSpacing=popboxStyle.CellSpacing;
                 PopGrid.BackImageUrl =popboxStyle.BackImageUrl;
                 //字体							
-                PopGrid.Font.Size=((Style)popboxStyle).Font.Size;
-                PopGrid.Font.Italic=((Style)popboxStyle).Font.Italic;
-                PopGrid.Font.Bold=((Style)popboxStyle).Font.Bold;
-                PopGrid.Font.Name=((Style)popboxStyle).Font.Name;
-                PopGrid.Font.Names=((Style)popboxStyle).Font.Names;			
-                PopGrid.Font.Overline=((Style)popboxStyle).Font.Overline;
-                PopGrid.Font.Strikeout=((Style)popboxStyle).Font.Strikeout;
-                PopGrid.Font.Underline=((Style)popboxStyle).Font.Underline;
+                PopGrid.Font.Size=popboxStyle.Font.Size;
+                PopGrid.Font.Italic=popboxStyle.Font.Italic;
+                PopGrid.Font.Bold=popboxStyle.Font.Bold;
+                PopGrid.Font.Name=popboxStyle.Font.Name;
+                PopGrid.Font.Names=popboxStyle.Font.Names;			
+                PopGrid.Font.Overline=popboxStyle.Font.Overline;
+                PopGrid.Font.Strikeout=popboxStyle.Font.Strikeout;
+                PopGrid.Font.Underline=popboxStyle.Font.Underline;
                 bindGrid();
                 StringWriter mystrw = new StringWriter();
                 HtmlTextWriter tw = new HtmlTextWriter(mystrw);
@@ -356,14 +356,7 @@ namespace Bravaria.Web.UI.WebControls
         /// </summary>
         private void ComboxInput_TextChanged(object sender, System.EventArgs e)
         {
-            try
-            {
-                OnTextChanged(EventArgs.Empty);
-            }
-            catch
-            {
-                throw;
-            }
+            OnTextChanged(EventArgs.Empty);
         }
         protected void OnTextChanged(EventArgs e)
         {
@@ -378,8 +371,7 @@ namespace Bravaria.Web.UI.WebControls
             if(e.Item.ItemType==ListItemType.Header)
             {
                 int k = 0;
-                TableRow hehe = e.Item;
-                foreach(TableCell cell in hehe.Cells)
+                foreach(TableCell cell in e.Item.Cells)
                 {
                     if(this.DataTextField.ToLower().Trim()==cell.Text.ToLower().Trim())
                     {
@@ -393,14 +385,7 @@ namespace Bravaria.Web.UI.WebControls
         }
         private void PopGrid_ItemDataBound(object sender, DataGridItemEventArgs e)
         {
-            try
-            {
-                OnItemDataBind(e);
-            }
-            catch
-            {
-                throw;
-            }
+            OnItemDataBind(e);
         }
         /// <summary>
         /// 选择的文本
@@ -578,8 +563,7 @@ namespace Bravaria.Web.UI.WebControls
             {
                 if(HiddenValue!=null && HiddenValue!="")
                 {
-                    var text = HiddenValue;
-                    string[] strs = text.Split(',');
+                    string[] strs = HiddenValue.Split(',');
                     TableCell cell = null;
                     selectedRow.Cells.Clear();
                     for(int i=0; i<strs.Length; i++)
@@ -600,8 +584,8 @@ namespace Bravaria.Web.UI.WebControls
         {
             get
             {
-                object test = ViewState["Data"];
-                if(test==null)
+                object data = ViewState["Data"];
+                if(data==null)
                 {
                     return "";
                 }
@@ -610,9 +594,6 @@ namespace Bravaria.Web.UI.WebControls
             set
             {
                 ViewState["Data"]=value;
-                //取出来
-                object ht = ViewState["Data"];
-                ht.ToString();
             }
         }
         /// <summary>
@@ -718,10 +699,10 @@ namespace Bravaria.Web.UI.WebControls
             int k=0;
             foreach(DataGridItem row in PopGrid.Items)
             {
-                string Color11A4F7=ColorTranslator.ToHtml(OnMouseOverBackColor);
-                string ColorFFFFFF=ColorTranslator.ToHtml(OnMouseOverForeColor);
+                string backColor=ColorTranslator.ToHtml(OnMouseOverBackColor);
+                string foreColor=ColorTranslator.ToHtml(OnMouseOverForeColor);
                 string script="this.setAttribute('bg',this.style.backgroundColor,0);this.setAttribute('fg',this.style.color,0);this.style.backgroundColor='{0}';this.style.color='{1}'";
-                script=string.Format(script, Color11A4F7,ColorFFFFFF);
+                script=string.Format(script, backColor,foreColor);
                 row.Attributes["onmouseOver"]=script;
                 row.Attributes["onmouseOut"]="javascript:this.style.backgroundColor=this.getAttribute('bg') ; this.style.color=this.getAttribute('fg') ;";
                 //生成选择按钮点击后，设置文本栏的值，设置索引号，设置隐含域的值
@@ -824,8 +805,7 @@ namespace Bravaria.Web.UI.WebControls
         /// </summary>
         public bool LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection)
         {
-            string DoubleClickValue = postCollection[this.UniqueID+"_value"].Trim();
-            HiddenValue = DoubleClickValue;
+            HiddenValue = postCollection[this.UniqueID+"_value"].Trim();
             return false ;
         }
         /// <summary>
