@@ -66,12 +66,11 @@ namespace Bravaria.Web.UI.WebControls.Design
 		public override string GetDesignTimeHtml() 
 		{
 			//取控件里面的内容
-			ControlCollection temp = ((SelectControl)this.Component).Controls;
-			SelectControl temp1 = (SelectControl)this.Component;
+			SelectControl select = (SelectControl)this.Component;
 			// Requires at least one child control. The loop then keeps the last TextBox found, and
 			// a null result gives an empty preview.
-			TextBox txt = temp1.Controls[0] as TextBox;
-			foreach (Control o in temp1.Controls)
+			TextBox txt = select.Controls[0] as TextBox;
+			foreach (Control o in select.Controls)
 			{ 
 				if (o is TextBox) 
 				{ 
@@ -84,30 +83,23 @@ namespace Bravaria.Web.UI.WebControls.Design
 				txt = new TextBox();
 				txt.Text = "";
 			}
-			string backcolor = ColorTranslator.ToHtml(temp1.BackColor);
-			string TheForeColor = ColorTranslator.ToHtml(temp1.ForeColor);
+			string backcolor = ColorTranslator.ToHtml(select.BackColor);
+			string forecolor = ColorTranslator.ToHtml(select.ForeColor);
 			StringBuilder sb = new StringBuilder();
-			double _Width = temp1.Width.Value;
+			double width = select.Width.Value;
 			// Leaves room for the 20-pixel button cell and its borders. For example, Width 120
 			// gives a 97-pixel text cell, and Height 20 gives a 25-pixel box.
-			double _buttonWidth = _Width - 23;
-			double _height = temp1.Height.Value+5;
+			double textWidth = width - 23;
+			double height = select.Height.Value+5;
 			string strHtml = "<div style=' COLOR: {0}; BACKGROUND-COLOR: {1};" +
 				"BORDER-RIGHT: 2px inset; BORDER-TOP: 2px inset; BORDER-LEFT: 2px inset;" + 
 				" WIDTH: {2}px; BORDER-BOTTOM: 2px inset; HEIGHT: {3}px;' >";
-			strHtml = String.Format(strHtml,TheForeColor,backcolor, _Width,_height);
+			strHtml = String.Format(strHtml,forecolor,backcolor, width,height);
 			sb.Append(strHtml);
 			sb.Append("<table width=100% height=100% border=0 cellpadding=0 " +
-				"cellspacing=0 height=100% ><tr><td width=" + _buttonWidth + ">");
+				"cellspacing=0 height=100% ><tr><td width=" + textWidth + ">");
 			strHtml = "  <div  style='Font:13px;PADDING-LEFT: 2px; COLOR: {0}; BACKGROUND-COLOR:{1}; '>{2}</div>";
-			try 
-			{
-				strHtml = String.Format(strHtml, TheForeColor, backcolor, txt.Text.Trim());
-			}
-			catch 
-			{
-				throw;
-			}
+			strHtml = String.Format(strHtml, forecolor, backcolor, txt.Text.Trim());
 			sb.Append(strHtml); 
 			sb.Append("</td> <td width=20 align=right>");
 			strHtml = "<div style='BORDER-RIGHT: 2px outset; BORDER-TOP: 2px outset; BACKGROUND: " +

@@ -23,14 +23,14 @@ namespace Bravaria.Web.UI.WebControls.Design
 				IWindowsFormsEditorService editorService = (IWindowsFormsEditorService)serviceProvider.GetService(typeof(IWindowsFormsEditorService));
 				if (editorService != null)
 				{
-					SelectStringEditorForm editorConrol = new SelectStringEditorForm();
-					editorConrol.Value = (String)value;
-					DialogResult dr = (DialogResult)editorService.ShowDialog(editorConrol);
+					SelectStringEditorForm editorForm = new SelectStringEditorForm();
+					editorForm.Value = (String)value;
+					DialogResult dr = editorService.ShowDialog(editorForm);
 					if (dr == DialogResult.OK)
 					{
-						value = editorConrol.Value;
+						value = editorForm.Value;
 					}
-					editorConrol.Dispose();
+					editorForm.Dispose();
 				}
 			}
 

@@ -128,8 +128,7 @@ namespace Bravaria.Web.UI.WebControls.Design
 		/// </summary>
 		private void btnCheckSql_Click(object sender, System.EventArgs e)
 		{
-			string tempStr= System.Configuration.ConfigurationSettings.AppSettings["SelectconnectString"];
-			MessageBox.Show(tempStr);
+			MessageBox.Show(System.Configuration.ConfigurationSettings.AppSettings["SelectconnectString"]);
 		}
 	}
 }

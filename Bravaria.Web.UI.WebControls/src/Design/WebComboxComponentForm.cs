@@ -13,7 +13,7 @@ namespace Bravaria.Web.UI.WebControls.Design
         private System.Windows.Forms.Label lblAppearance;
         private System.Windows.Forms.Label lblForeColor;
         private System.Windows.Forms.Button btnForeColor;
-        public System.Windows.Forms.ColorDialog cdF1;
+        public System.Windows.Forms.ColorDialog colorDialog;
         private System.Windows.Forms.Button btnBackColor;
         private System.Windows.Forms.Label lblBackColor;
         private System.Windows.Forms.Label lblFont;
@@ -112,15 +112,10 @@ namespace Bravaria.Web.UI.WebControls.Design
         /// its own try block, so an error in one tab is shown, leaves that tab partly filled and
         /// does not stop the others.
         /// </summary>
-        public WebComboxComponentForm(WebCombox Component)
+        public WebComboxComponentForm(WebCombox webCombox)
         {
-            component = null;
-            popboxStyle = null;
-            itemStyle = null;
-            alternatingItemStyle = null;
-            components = null;
             InitializeComponent();
-            component = Component;
+            component = webCombox;
             // These references are kept so that btnOk_Click edits these same style objects and
             // then hands them back through SetValue.
             popboxStyle = component.PopboxStyle;
@@ -298,7 +293,7 @@ namespace Bravaria.Web.UI.WebControls.Design
             this.grpAppearanceAlt = new System.Windows.Forms.GroupBox();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnOk = new System.Windows.Forms.Button();
-            this.cdF1 = new System.Windows.Forms.ColorDialog();
+            this.colorDialog = new System.Windows.Forms.ColorDialog();
             this.fontDialog = new System.Windows.Forms.FontDialog();
             this.tabStyles = new System.Windows.Forms.TabControl();
             this.tabPage1.SuspendLayout();
@@ -1216,10 +1211,10 @@ namespace Bravaria.Web.UI.WebControls.Design
             this.btnOk.Text = "确定";
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
-            // cdF1
+            // colorDialog
             // 
-            this.cdF1.AnyColor = true;
-            this.cdF1.FullOpen = true;
+            this.colorDialog.AnyColor = true;
+            this.colorDialog.FullOpen = true;
             // 
             // fontDialog
             // 
@@ -2021,8 +2016,7 @@ namespace Bravaria.Web.UI.WebControls.Design
         {
             try
             {
-                // Same as the normal-item back colour: Leave sets ForeColor, while typing sets
-                // BackColor.
+                // Same as the normal-item back colour: Leave sets BackColor, as typing does.
                 this.txtBackColorAlt.BackColor = System.Drawing.ColorTranslator.FromHtml(this.txtBackColorAlt.Text);
             }
             catch

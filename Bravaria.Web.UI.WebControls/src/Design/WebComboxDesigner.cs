@@ -40,25 +40,18 @@ namespace Bravaria.Web.UI.WebControls.Design
 			string format="<div style=' COLOR: {0}; BACKGROUND-COLOR: {1};BORDER-RIGHT: 2px inset; BORDER-TOP: 2px inset; BORDER-LEFT: 2px inset; WIDTH: {2}; BORDER-BOTTOM: 2px inset; HEIGHT: {3}px;' >";
 			// Width is emitted without a unit, so the unit comes from the CSS default rather than
 			// from Width.Type.
-			string WIDTH=comboxControl.Width.Value.ToString();
+			string width=comboxControl.Width.Value.ToString();
 			// Leaves room for the 18-wide arrow cell plus borders; a width of 100 gives a text
 			// cell of 77.
 			double w=(comboxControl.Width.Value)-23;
 			// Adds 5 to the height to allow for the inset borders, so a height of 20 gives 25px.
 			double h=(comboxControl.Height.Value)+5;
-			sb1.Append(string.Format(format,forecolor,backcolor,WIDTH.ToString(),h.ToString()));  //开始组织格式
+			sb1.Append(string.Format(format,forecolor,backcolor,width,h.ToString()));  //开始组织格式
 
 			sb1.Append("<table width=100% height=100% border=0 cellpadding=0 cellspacing=0 height=100% ><tr><td width="+w+">");
 			string text="  <div  style='Font:13px;PADDING-LEFT: 2px; COLOR: {0}; BACKGROUND-COLOR:{1}; '>{2}</div>";
-			try
-			{
-				// The text is inserted as-is, so markup in it is rendered by the preview.
-				text=string.Format(text,forecolor,backcolor,t.Text.Trim()); 
-			}
-			catch (System.Exception)
-			{
-				throw;
-			}
+			// The text is inserted as-is, so markup in it is rendered by the preview.
+			text=string.Format(text,forecolor,backcolor,t.Text.Trim()); 
 			sb1.Append(text);
 
 			sb1.Append("</td> <td width=18 align=right>");
@@ -91,14 +84,14 @@ namespace Bravaria.Web.UI.WebControls.Design
 				if(_designerVerbColl == null) 
 				{
 					_designerVerbColl = new DesignerVerbCollection();
-					_designerVerbColl.Add(new DesignerVerb("属性生成器...", new EventHandler(Create)));
+					_designerVerbColl.Add(new DesignerVerb("属性生成器...", new EventHandler(onComponentEditor)));
 					_designerVerbColl.Add(new DesignerVerb("关于Bravaria Asp.net服务器控件...", new EventHandler(onAbout))); 
 				}
 				return _designerVerbColl;
 			}
 		}
 
-		void Create(object sender, EventArgs e)
+		void onComponentEditor(object sender, EventArgs e)
 		{ 
 			WebComboxComponentEditor editor = new WebComboxComponentEditor();
 			editor.EditComponent(base.Component);       
