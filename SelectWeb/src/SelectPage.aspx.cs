@@ -172,10 +172,10 @@ namespace SelectWeb
 			switch(DataSourceType.ToLower())
 			{
 				case "sqlserver":
-					bindGrid(excuteSqlServer());
+					bindGrid(executeSqlServer());
 					break;
 				case "oracle":
-					bindGrid(excuteOracle());
+					bindGrid(executeOracle());
 					break;
 			}
 
@@ -188,16 +188,16 @@ namespace SelectWeb
 			switch(DataSourceType.ToLower())
 			{
 				case "sqlserver":
-					return excuteSqlServer();
+					return executeSqlServer();
 
 				case "oracle":
-					return excuteOracle();
+					return executeOracle();
 			}
 			return null;
 		}
 
 
-		public DataSet excuteSqlServer()
+		public DataSet executeSqlServer()
 		{
 			DataSet ds=new DataSet();
 		
@@ -212,7 +212,7 @@ namespace SelectWeb
 			else return changetocn(ds);
 		}
 
-		public DataSet excuteOracle()
+		public DataSet executeOracle()
 		{
 			DataSet ds=new DataSet();
 
